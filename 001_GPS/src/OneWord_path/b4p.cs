@@ -1,0 +1,254 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+namespace Dbasic {
+public partial class b4p
+{
+string __main_imagebutton8_buttonup() //ignore
+{string o;
+string _lastitem;
+string _next;
+string _nextitem;
+try {
+_lastitem="0";
+_next="0";
+_nextitem="0";
+_nextitem=__main_listbox1.SelectedIndex.ToString(Dbasic.b4p.cul);
+if ((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)) >0)
+ {
+ _lastitem=((object)(__main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))-1)])).ToString();
+ _next=((object)(__main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))-1)])).ToString();
+ __main_listbox1.selectionEvent = false;
+ __main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))-1)]=(object)(((object)(__main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))])).ToString());
+__main_listbox1.selectionEvent = true;
+ __main_listbox2.selectionEvent = false;
+ __main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))-1)]=(object)(((object)(__main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))])).ToString());
+__main_listbox2.selectionEvent = true;
+ __main_listbox1.selectionEvent = false;
+ __main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))]=(object)(_lastitem);
+__main_listbox1.selectionEvent = true;
+ __main_listbox2.selectionEvent = false;
+ __main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))]=(object)(_next);
+__main_listbox2.selectionEvent = true;
+ __main_listbox1.SelectedIndex = (int)(((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))-1));
+ __main_listbox2.SelectedIndex = (int)(((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))-1));
+}
+o="";return o;
+} catch (Exception e) {
+ShowError(e, "_main_imagebutton8_buttonup");
+return "";
+}}
+string __main_imagebutton9_buttonup() //ignore
+{string o;
+string _lastitem;
+string _next;
+string _nextitem;
+try {
+_lastitem="0";
+_next="0";
+_nextitem="0";
+_nextitem=__main_listbox1.SelectedIndex.ToString(Dbasic.b4p.cul);
+if ((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)) <__main_listbox1.Items.Count-1)
+ {
+ _lastitem=((object)(__main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))+1)])).ToString();
+ _next=((object)(__main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))+1)])).ToString();
+ __main_listbox1.selectionEvent = false;
+ __main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))+1)]=(object)(((object)(__main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))])).ToString());
+__main_listbox1.selectionEvent = true;
+ __main_listbox2.selectionEvent = false;
+ __main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))+1)]=(object)(((object)(__main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))])).ToString());
+__main_listbox2.selectionEvent = true;
+ __main_listbox1.selectionEvent = false;
+ __main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))]=(object)(_lastitem);
+__main_listbox1.selectionEvent = true;
+ __main_listbox2.selectionEvent = false;
+ __main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))]=(object)(_next);
+__main_listbox2.selectionEvent = true;
+ __main_listbox1.SelectedIndex = (int)(((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))+1));
+ __main_listbox2.SelectedIndex = (int)(((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))+1));
+}
+o="";return o;
+} catch (Exception e) {
+ShowError(e, "_main_imagebutton9_buttonup");
+return "";
+}}
+string __main_imagebutton73_buttonup() //ignore
+{string o;
+try {
+__main_form7.close();
+o="";return o;
+} catch (Exception e) {
+ShowError(e, "_main_imagebutton73_buttonup");
+return "";
+}}
+string __main_imagebutton72_buttonup() //ignore
+{string o;
+string _counter;
+string _counter1;
+string _counter2;
+double _1;
+double _2;
+double _3;
+try {
+if (__main_label100.Text == "I")
+ {
+ _counter="0";
+ for(_1=((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul)));_1<=(__main_listbox2.Items.Count-1);_1+=1d)
+ {
+__main_table2.SetCell("category" ,(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul))) ,__main_get_part(((object)(__main_listbox2.Items[(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul)))])).ToString() ,"1" ,"|") );
+__main_table2.SetCell("name" ,(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul))) ,__main_get_part(((object)(__main_listbox2.Items[(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul)))])).ToString() ,"2" ,"|") );
+__main_table2.SetCell("status" ,(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul))) ,__main_get_part(((object)(__main_listbox2.Items[(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul)))])).ToString() ,"3" ,"|") );
+ if ((((object)(__main_get_part(((object)(__main_listbox2.Items[(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul)))])).ToString() ,"4" ,"|")).ToString() == "1")))
+ {
+ var__main_plastclicked=_counter;
+ var__main_ptap=_counter;
+};
+ _counter=((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul))+1).ToString(Dbasic.b4p.cul);
+};
+__main_filter_items(__main_get_cat_by_name(__main_label1.Text));
+__main_draw_itm();
+var__main_ptap1=(-1).ToString(Dbasic.b4p.cul);
+};
+ if (__main_label100.Text == "C")
+ {
+ _counter1="0";
+ for(_2=((_counter1 == "" ? 0d : double.Parse(_counter1  ,Dbasic.b4p.cul)));_2<=(__main_listbox2.Items.Count-1);_2+=1d)
+ {
+__main_table1.SetCell("code" ,(int)((_counter1 == "" ? 0d : double.Parse(_counter1  ,Dbasic.b4p.cul))) ,__main_get_part(((object)(__main_listbox2.Items[(int)((_counter1 == "" ? 0d : double.Parse(_counter1  ,Dbasic.b4p.cul)))])).ToString() ,"1" ,"|") );
+__main_table1.SetCell("name" ,(int)((_counter1 == "" ? 0d : double.Parse(_counter1  ,Dbasic.b4p.cul))) ,__main_get_part(((object)(__main_listbox2.Items[(int)((_counter1 == "" ? 0d : double.Parse(_counter1  ,Dbasic.b4p.cul)))])).ToString() ,"2" ,"|") );
+ if ((((object)(__main_get_part(((object)(__main_listbox2.Items[(int)((_counter1 == "" ? 0d : double.Parse(_counter1  ,Dbasic.b4p.cul)))])).ToString() ,"3" ,"|")).ToString() == "1")))
+ {
+ var__main_clastclicked=_counter1;
+ var__main_ctap=_counter1;
+};
+ _counter1=((_counter1 == "" ? 0d : double.Parse(_counter1  ,Dbasic.b4p.cul))+1).ToString(Dbasic.b4p.cul);
+};
+__main_clist.SuspendLayout();
+__main_clist.Clear();
+_counter2="0";
+ for(_3=((_counter2 == "" ? 0d : double.Parse(_counter2  ,Dbasic.b4p.cul)));_3<=(__main_table1.dataTable.DefaultView.Count-1);_3+=1d)
+ {
+ __main_citem.CreateNew();
+ __main_citem.ForeColor = -16777216;
+ __main_citem.BackColor1 = -1;
+ __main_citem.TextPadding = 10;
+ __main_citem.FontSize  = (float)(var__main_text_size == "" ? 0d : double.Parse(var__main_text_size  ,Dbasic.b4p.cul));
+ __main_citem.Text = "Bold";
+ __main_citem.Font = "Arial";
+ __main_citem.Text = (string)(__main_table1.GetCell("name" ,(int)((_counter2 == "" ? 0d : double.Parse(_counter2  ,Dbasic.b4p.cul))) ,true));
+ __main_clist.Add((elleNex._listItem)__main_citem.Value);
+ _counter2=((_counter2 == "" ? 0d : double.Parse(_counter2  ,Dbasic.b4p.cul))+1).ToString(Dbasic.b4p.cul);
+};
+__main_clist.ResumeLayout();
+__main_draw_cat();
+var__main_ctap1=(-1).ToString(Dbasic.b4p.cul);
+};
+ var__main_changed="1";
+__main_form7.close();
+o="";return o;} catch (Exception e) {
+ShowError(e, "_main_imagebutton72_buttonup");
+return "";
+}}
+string __main_menu39_click() //ignore
+{string o;
+try {
+__main_menu25_click();
+o="";return o;
+} catch (Exception e) {
+ShowError(e, "_main_menu39_click");
+return "";
+}}
+string __main_menu41_click() //ignore
+{string o;
+try {
+__main_menu7_click();
+o="";return o;
+} catch (Exception e) {
+ShowError(e, "_main_menu41_click");
+return "";
+}}
+string __main_menu43_click() //ignore
+{string o;
+try {
+__main_menu10_click();
+o="";return o;
+} catch (Exception e) {
+ShowError(e, "_main_menu43_click");
+return "";
+}}
+string __main_menu45_click() //ignore
+{string o;
+try {
+__main_menu12_click();
+o="";return o;
+} catch (Exception e) {
+ShowError(e, "_main_menu45_click");
+return "";
+}}
+string __main_menu46_click() //ignore
+{string o;
+string _counter;
+string _last;
+double _1;
+try {
+__main_listbox1.Items.Clear();
+__main_listbox2.Items.Clear();
+_counter="0";
+for(_1=((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul)));_1<=(__main_table1.dataTable.DefaultView.Count-1);_1+=1d)
+ {
+__main_listbox1.Items.Add((string)(__main_table1.GetCell("name" ,(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul))) ,true)));
+ if (CompareEqual (var__main_clastclicked,_counter))
+
+ _last="1";
+else
+ _last="0";
+
+__main_listbox2.Items.Add((object) (((string)(__main_table1.GetCell("code" ,(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul))) ,true))+"|"+((string)(__main_table1.GetCell("name" ,(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul))) ,true)))+"|"+_last)) );
+ _counter=((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul))+1).ToString(Dbasic.b4p.cul);
+};
+__main_form7.Text = "Category Order";
+__main_label100.Text = "C";
+__main_form7.show();
+o="";return o;
+} catch (Exception e) {
+ShowError(e, "_main_menu46_click");
+return "";
+}}
+string __main_form7_show() //ignore
+{string o;
+try {
+__main_listbox1.Height = (int)(((double)((__main_panel5.Top/(double)1)-(__main_listbox1.Top/(double)1))*1d));
+__main_listbox1.SelectedIndex = 0;
+o="";return o;
+} catch (Exception e) {
+ShowError(e, "_main_form7_show");
+return "";
+}}
+string __main_draw_itm() //ignore
+{string o;
+try {
+ if ((var__main_plastclicked == "" ? 0d : double.Parse(var__main_plastclicked  ,Dbasic.b4p.cul)) >-1 && __main_plist.Count >0)
+ {
+ __main_pitem.Value = (elleNex._pictureListItem)(object)(__main_plist.GetItem((int)((var__main_plastclicked == "" ? 0d : double.Parse(var__main_plastclicked  ,Dbasic.b4p.cul)))));
+ __main_pitem.BackColor1 = -16743936;
+ __main_pitem.ForeColor = -1;
+};
+o="";return o;} catch (Exception e) {
+ShowError(e, "_main_draw_itm");
+return "";
+}}
+string __main_draw_cat() //ignore
+{string o;
+try {
+ if ((var__main_clastclicked == "" ? 0d : double.Parse(var__main_clastclicked  ,Dbasic.b4p.cul)) >-1 && __main_clist.Count >0)
+ {
+ __main_citem.Value = (elleNex._pictureListItem)(object)(__main_clist.GetItem((int)((var__main_clastclicked == "" ? 0d : double.Parse(var__main_clastclicked  ,Dbasic.b4p.cul)))));
+ __main_citem.BackColor1 = -16743936;
+ __main_citem.ForeColor = -1;
+};
+o="";return o;} catch (Exception e) {
+ShowError(e, "_main_draw_cat");
+return "";
+}}}
+}
