@@ -11,6 +11,9 @@ using elleNex;
 using Dbasic.EnhancedControls;
 namespace Dbasic
 {
+		public delegate string del0();
+		public delegate string del1(string a);
+		public delegate string del3(string a,string b,string c);
 		public partial class b4p  {
 		public Hashtable htSubs = new Hashtable();
 		public Dbasic.EnhancedControls.CEnhancedForm mainForm;
@@ -22,6 +25,8 @@ namespace Dbasic
 		public CCompareNumbers numbersCompare;
 		public const double fixX = 1;
 		public const  double fixY = 1;
+		public const double scaleY = 1;
+		public static System.Globalization.CultureInfo cul = System.Globalization.CultureInfo.InvariantCulture;
 		public Color transColor = Color.Violet;
 		public SolidBrush foreBrush = new SolidBrush(Color.Violet);
 		public bool quitFlag = false;
@@ -210,13 +215,16 @@ namespace Dbasic
 				tdRunning = Thread.CurrentThread;
 				b4pdir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
 				cPPC = "true";
-				if (b4pdir.StartsWith("file:\\")) {
-					b4pdir = b4pdir.Remove(0,6);
+				if (b4pdir.StartsWith("file:")) {
+					b4pdir = b4pdir.Remove(0,b4pdir.StartsWith("file:\\") ? 6 : 5);
 					if (Environment.OSVersion.Platform != System.PlatformID.WinCE) {
 						cPPC = "false";
 					}
 				}
 				Thread.SetData(Thread.GetNamedDataSlot("cPPC"),Boolean.Parse(cPPC));
+				Thread.SetData(Thread.GetNamedDataSlot("fixX"),fixX);
+				Thread.SetData(Thread.GetNamedDataSlot("fixY"),fixY);
+				Thread.SetData(Thread.GetNamedDataSlot("scaleY"),scaleY);
 				Thread.SetData(Thread.GetNamedDataSlot("optimized"),true);
 				Thread.SetData(Thread.GetNamedDataSlot("b4p"),this);
 				Thread.SetData(Thread.GetNamedDataSlot("version"),6.9);

@@ -493,7 +493,7 @@ namespace Dbasic {
 				if (__main_checkbox3.Checked.ToString(cul).ToLower(cul) == "true") {
 					((System.IO.StreamWriter)htStreams["_main_c1"]).WriteLine(__main_combobox2.SelectedIndex.ToString(cul));
 				} else {
-					((System.IO.StreamWriter)htStreams["_main_c1"]).WriteLine(__main_combobox2.Items.Count.ToString(cul));
+					((System.IO.StreamWriter)htStreams["_main_c1"]).WriteLine((__main_combobox2.Items.Count - 1).ToString(cul));
 				}
 
 				if (__main_checkbox4.Checked.ToString(cul).ToLower(cul) == "true") {
@@ -568,7 +568,7 @@ namespace Dbasic {
 					__main_pitem.ImageTop = (int)(var__main_img_top == "" ? 0 : double.Parse(var__main_img_top, cul));
 					result = (result == "" ? 0 : double.Parse(result, cul)) + 1 + "";
 				}
-				var__main_text_size = __main_combobox3.Items[__main_combobox3.SelectedIndex].ToString();
+				var__main_text_size = __main_combobox3.Items[__main_checkbox4.Checked ? __main_combobox3.SelectedIndex : 5].ToString();
 				result = "0";
 				lastPictureFont = __main_plist.Count - 1;
 				pictureFont = result == "" ? 0 : double.Parse(result, cul);

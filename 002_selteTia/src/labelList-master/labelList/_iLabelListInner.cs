@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Collections;
 using System.Threading;
-using b4p;
 using bCache;
-using bUtils;
 
 namespace elleNex
 {
