@@ -99,7 +99,7 @@ if (__main_label100.Text == "I")
 __main_table2.SetCell("category" ,(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul))) ,__main_get_part(((object)(__main_listbox2.Items[(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul)))])).ToString() ,"1" ,"|") );
 __main_table2.SetCell("name" ,(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul))) ,__main_get_part(((object)(__main_listbox2.Items[(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul)))])).ToString() ,"2" ,"|") );
 __main_table2.SetCell("status" ,(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul))) ,__main_get_part(((object)(__main_listbox2.Items[(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul)))])).ToString() ,"3" ,"|") );
- if ((((object)(__main_get_part(((object)(__main_listbox2.Items[(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul)))])).ToString() ,"4" ,"|")).ToString() == "1")))
+ if ((((string)(__main_get_part(((object)(__main_listbox2.Items[(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul)))])).ToString() ,"4" ,"|")).ToString() == "1")))
  {
  var__main_plastclicked=_counter;
  var__main_ptap=_counter;
@@ -117,7 +117,7 @@ var__main_ptap1=(-1).ToString(Dbasic.b4p.cul);
  {
 __main_table1.SetCell("code" ,(int)((_counter1 == "" ? 0d : double.Parse(_counter1  ,Dbasic.b4p.cul))) ,__main_get_part(((object)(__main_listbox2.Items[(int)((_counter1 == "" ? 0d : double.Parse(_counter1  ,Dbasic.b4p.cul)))])).ToString() ,"1" ,"|") );
 __main_table1.SetCell("name" ,(int)((_counter1 == "" ? 0d : double.Parse(_counter1  ,Dbasic.b4p.cul))) ,__main_get_part(((object)(__main_listbox2.Items[(int)((_counter1 == "" ? 0d : double.Parse(_counter1  ,Dbasic.b4p.cul)))])).ToString() ,"2" ,"|") );
- if ((((object)(__main_get_part(((object)(__main_listbox2.Items[(int)((_counter1 == "" ? 0d : double.Parse(_counter1  ,Dbasic.b4p.cul)))])).ToString() ,"3" ,"|")).ToString() == "1")))
+ if ((((string)(__main_get_part(((object)(__main_listbox2.Items[(int)((_counter1 == "" ? 0d : double.Parse(_counter1  ,Dbasic.b4p.cul)))])).ToString() ,"3" ,"|")).ToString() == "1")))
  {
  var__main_clastclicked=_counter1;
  var__main_ctap=_counter1;
