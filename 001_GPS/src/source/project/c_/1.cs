@@ -195,6 +195,7 @@ private string  __main_imagebutton11_buttonup()
 {
 try {
 var__main_ptap1 =(-1 ).ToString (cul );
+__main_print_categ ();
 __main_form1 .show ();
 return "";
 }catch (Exception e30) {
