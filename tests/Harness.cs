@@ -71,6 +71,7 @@ namespace CheckList.Tests
             List<string> dialogs = new List<string>();
             Exception error = null;
             bool ran = false;
+            b4p program = null;
             ManualResetEvent done = new ManualResetEvent(false);
             uiWork.Add(() =>
             {
@@ -79,8 +80,10 @@ namespace CheckList.Tests
                 dialogTimer.Tick += (s, e) => AnswerDialogs(dialogs);
                 jobTimer.Tick += (s, e) =>
                 {
+                    program = (b4p)Thread.GetData(Thread.GetNamedDataSlot("b4p"));
+                    // not before the main form is up, nor inside a message box
+                    if (program.mainForm == null || !program.mainForm.Visible || Application.OpenForms.Cast<Form>().Any(IsDialog)) return;
                     jobTimer.Stop();
-                    b4p program = (b4p)Thread.GetData(Thread.GetNamedDataSlot("b4p"));
                     ran = true;
                     try { job(new App(program, dialogs)); }
                     catch (Exception ex) { error = ex; }
@@ -97,20 +100,28 @@ namespace CheckList.Tests
                 dialogTimer.Dispose();
                 done.Set();
             });
-            done.WaitOne();
+            if (!done.WaitOne(TimeSpan.FromSeconds(60)))
+            {
+                if (program != null && program.mainForm != null) program.mainForm.BeginInvoke((Action)program.mainForm.Close);
+                Assert.True(done.WaitOne(TimeSpan.FromSeconds(10)), "the program did not end");
+                Assert.True(false, "the job did not end in time: " + string.Join(" | ", dialogs));
+            }
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
             Assert.True(ran, "the program did not start: " + string.Join(" | ", dialogs));
             Assert.DoesNotContain(dialogs, d => d.StartsWith("An error occurred") || d.StartsWith("Error loading"));
             return dialogs;
         }
 
+        private static bool IsDialog(Form form)
+        {
+            return form.Visible && form.GetType().Name == "MessageBoxForm";
+        }
+
         private static void AnswerDialogs(List<string> dialogs)
         {
-            foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(IsDialog).ToArray())
             {
-                FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                if (text == null || !form.Visible) continue;
-                dialogs.Add((string)text.GetValue(form));
+                dialogs.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
                 Button[] buttons = (Button[])form.GetType().GetField("buttons", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
                 buttons[0].PerformClick();
             }

@@ -124,6 +124,7 @@ namespace CheckList.Tests
                 app.Press("imagebutton72");
                 Assert.Equal(new[] { "1;Bread;2", "1;Milk;0" }, app.Rows("table2").Take(2));
                 Assert.Equal(new[] { "Bread", "Milk" }, app.ListTexts("plist"));
+                Assert.Equal(-16743936, app.Item("plist", 1).BackColor.ToArgb());
             });
         }
 
