@@ -71,6 +71,7 @@ namespace CheckList.Tests
                 app.Press("imagebutton22");
                 Assert.Equal(new[] { "1;Groceries", "2;Trips" }, app.Rows("table1"));
                 Assert.Equal(new[] { "Groceries", "Trips" }, app.ListTexts("clist"));
+                Assert.Equal("Trips", app.Text("label1"));
             });
         }
 

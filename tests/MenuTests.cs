@@ -72,6 +72,9 @@ namespace CheckList.Tests
                 Assert.True(app.Get<System.Hardware>("hw").backLightOn);
                 Assert.Equal(40, app.Get<elleNex.selteTia>("plist").ItemHeight);
                 app.Menu("menu7");
+                app.Press("imagebutton63");
+                Assert.False(app.Shown("form6"));
+                app.Menu("menu7");
                 app.Get<CheckBox>("checkbox2").Checked = false;
                 app.Press("imagebutton62");
                 Assert.False(app.Get<System.Hardware>("hw").backLightOn);

@@ -444,6 +444,7 @@ if (LCompareEqual (var__main_t ,"CAT") && LCompareEqual (var__main_w ,"MOD")){
 __main_table1 .SetCell ("name",(int)((var__main_ctap ==""?0:double.Parse (var__main_ctap ,cul ))),__main_textbox1 .Text );
 __main_citem .Value =(elleNex ._pictureListItem )__main_clist .GetItem ((int)((var__main_ctap ==""?0:double.Parse (var__main_ctap ,cul ))));
 __main_citem .Text =__main_textbox1 .Text ;
+__main_print_categ ();
 };
 if (LCompareEqual (var__main_t ,"ITM") && LCompareEqual (var__main_w ,"MOD")){
 _fc = __main_get_cat_by_name (__main_combobox1 .Items [__main_combobox1 .SelectedIndex ].ToString ());
