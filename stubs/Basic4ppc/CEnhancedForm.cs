@@ -46,6 +46,7 @@ namespace Dbasic.EnhancedControls {
 			}
 			b4p.shownForm = this;
 			Show();
+			// the menu bar, added after the form was made, must not take from the screen's client area
 			ClientSize = BackgroundImage.Size;
 			BringToFront();
 			Activate();

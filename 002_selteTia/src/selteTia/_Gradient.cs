@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
@@ -8,14 +7,12 @@ namespace elleNex
     {
         public enum _FillDirection
         {
-            TopToBottom,
-            LeftToRight
+            TopToBottom
         }
 
-        public static void Fill(Graphics g, Rectangle rect, Color start, Color end, _FillDirection direction)
+        public static void Fill(Graphics g, Rectangle rect, Color start, Color end)
         {
-            LinearGradientMode mode = direction == _FillDirection.TopToBottom ? LinearGradientMode.Vertical : LinearGradientMode.Horizontal;
-            using (LinearGradientBrush brush = new LinearGradientBrush(rect, start, end, mode))
+            using (LinearGradientBrush brush = new LinearGradientBrush(rect, start, end, LinearGradientMode.Vertical))
             {
                 g.FillRectangle(brush, rect);
             }

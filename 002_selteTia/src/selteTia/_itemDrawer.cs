@@ -38,7 +38,7 @@ namespace elleNex
 
         public override void drawBackground(Brush backgroundBrush, Rectangle rect, Graphics g)
         {
-            g.DrawImage(item.lblList.gradientCache.GetBitmap(rect.Size, item.BackColor, item.BackColor2, item.GradientFillDirection), rect.X, rect.Y);
+            g.DrawImage(item.lblList.gradientCache.GetBitmap(rect.Size, item.BackColor, item.BackColor2), rect.X, rect.Y);
             drawFrame(rect, g);
         }
     }

@@ -8,14 +8,14 @@ namespace bCache {
 
         private Dictionary<string, Bitmap> bitmaps = new Dictionary<string, Bitmap>();
 
-        public Bitmap GetBitmap(Size size, Color start, Color end, _Gradient._FillDirection direction) {
+        public Bitmap GetBitmap(Size size, Color start, Color end) {
             size = new Size(Math.Max(1, size.Width), Math.Max(1, size.Height));
-            string key = size + " " + start.ToArgb() + " " + end.ToArgb() + " " + direction;
+            string key = size + " " + start.ToArgb() + " " + end.ToArgb();
             Bitmap bitmap;
             if (!bitmaps.TryGetValue(key, out bitmap)) {
                 bitmap = new Bitmap(size.Width, size.Height);
                 using (Graphics g = Graphics.FromImage(bitmap)) {
-                    _Gradient.Fill(g, new Rectangle(Point.Empty, size), start, end, direction);
+                    _Gradient.Fill(g, new Rectangle(Point.Empty, size), start, end);
                 }
                 bitmaps[key] = bitmap;
             }
