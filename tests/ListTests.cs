@@ -98,7 +98,11 @@ namespace CheckList.Tests
                 _listItem bitmap = list.AddFromString("Bitmap", new Bitmap(file), Color.Blue.ToArgb(), Color.White.ToArgb());
                 _listItem gradient = list.AddFromString("Gradient", Color.Black.ToArgb(), Color.White.ToArgb(),
                     Color.Red.ToArgb(), 10, 20, file, 0, 0, 10, 10);
-                Assert.Equal(4, list.Count);
+                _listItem flat = list.AddFromString("Flat", Color.Blue.ToArgb(), Color.Blue.ToArgb(),
+                    Color.Red.ToArgb(), 10, 20, null, 0, 0, 0, 0);
+                Assert.Equal(5, list.Count);
+                Assert.Equal(_listItem._itemFillTypes.gradient, ((_pictureListItem)gradient).FillType);
+                Assert.Equal(_listItem._itemFillTypes.normal, ((_pictureListItem)flat).FillType);
                 Assert.Equal(Color.Blue.ToArgb(), Pixel(text, 400, 50).ToArgb());
                 Assert.Equal(Color.Red.ToArgb(), Pixel(fromFile, 5, 5).ToArgb());
                 Assert.Equal(Color.Red.ToArgb(), Pixel(bitmap, 5, 5).ToArgb());

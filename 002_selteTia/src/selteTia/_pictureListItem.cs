@@ -19,6 +19,7 @@ namespace elleNex
         {
             if (fill == _itemFillTypes.gradient)
                 this.setDrawer(new _itemGradientDrawer(this));
+            _FillType = fill;
             bool smooth = SmoothChangeColor;
 
             this.SmoothChangeColor = false;

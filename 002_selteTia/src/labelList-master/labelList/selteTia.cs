@@ -95,7 +95,7 @@ namespace elleNex {
             item.CreateNew(Text, Image, ImageLeft,
                 ImageTop, ImageWidth, ImageHeight, true, BackColor1, BackColor2, ForeColor, FontSize);
             item.TextPadding = TextPadding;
-            item.isFillGradient = item.BackColor1 == item.BackColor2;
+            item.isFillGradient = item.BackColor1 != item.BackColor2;
             _List.Add(item.Value);
             item.ParentList = this._List;
             return item.Value;
