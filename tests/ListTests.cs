@@ -62,6 +62,8 @@ namespace CheckList.Tests
                 list.Remove(first);
                 list.RemoveAt(2);
                 Assert.Equal(new[] { "Camping", "Travel" }, app.ListTexts("clist"));
+                list.IndexFirstShown = 0;
+                Assert.Equal(0, list.VerticalOffsetPixels);
                 list.Enabled = false;
                 list.Visible = false;
                 Assert.False(list.ControlRef.Enabled || list.ControlRef.Visible);

@@ -753,7 +753,7 @@ namespace elleNex
             }
             try
             {
-                while (itemsCount - index < getHeight / ItemHeight)
+                while (index > 0 && itemsCount - index < getHeight / ItemHeight)
                 {
                     index--;
                     if (index == 0)
