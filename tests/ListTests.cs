@@ -28,10 +28,11 @@ namespace CheckList.Tests
         public void DragScrollsOnToTheEndAndATapClicksTheItemUnderIt()
         {
             Harness.Fresh(string.Concat(Enumerable.Range(1, 12).Select(i => i + ";Category " + i + "\n")), "");
+            _iListInner inner = null;
             Harness.Run(app =>
             {
                 selteTia list = app.Get<selteTia>("clist");
-                _iListInner inner = list.ControlRef;
+                inner = list.ControlRef;
                 Mouse(inner, "Down", 400);
                 Mouse(inner, "Move", 100);
                 Tick(inner);
@@ -48,6 +49,9 @@ namespace CheckList.Tests
                 Assert.Equal(list.IndexFirstShown, list.LastClickedIndex);
                 Assert.Equal("Category " + (list.IndexFirstShown + 1), app.Text("label1"));
             });
+            // the program's end disposes the list, which stops its scroll timer
+            Assert.True(inner.IsDisposed);
+            Assert.False(inner.moverTimer.Enabled);
         }
 
         [Fact]

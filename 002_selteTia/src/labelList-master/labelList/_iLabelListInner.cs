@@ -799,6 +799,20 @@ namespace elleNex
             {
                 ScreenBuffer.Dispose();
             }
+            moverTimer.Dispose();
+            if (g != null)
+            {
+                g.Dispose();
+            }
+            if (brush != null)
+            {
+                brush.Dispose();
+            }
+            LabelBrush1.Dispose();
+            LabelBrush2.Dispose();
+            SelectedBrush.Dispose();
+            ListBackBrush = null;
+            ListBackPen = null;
             gradientCache.Dispose();
             base.Dispose(disposing);
         }
