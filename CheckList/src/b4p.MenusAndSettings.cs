@@ -4,85 +4,58 @@ namespace Dbasic {
 			string result = "";
 
 			string line = "";
-			string rawLine1 = "";
-			string rawLine2 = "";
-			string rawLine3 = "";
-			string rawLine4 = "";
-			string rawLine5 = "";
-			string rawLine6 = "";
-			string rawLine7 = "";
-			string rawLine8 = "";
-			string rawLine9 = "";
 			try {
 				if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "Data\\config.dat")).ToString(cul).ToLower(cul) == "false") {
 					__main_save_settings();
 				}
 				htStreams.Add("_main_c1", new CStreamReader(System.IO.Path.Combine(b4pdir, "Data\\config.dat"), System.Text.Encoding.ASCII));
-				string tempStr1 = ((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine();
-				rawLine1 = tempStr1;
-				line = tempStr1 == null ? "@eof@" : rawLine1;
+				line = ((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine() ?? "@eof@";
 				if (LCompareEqual(line,"1")) {
 					__main_checkbox1.Checked = bool.Parse("true".ToLower(cul));
 				} else {
 					__main_checkbox1.Checked = bool.Parse("false".ToLower(cul));
 				}
 
-				string tempStr2 = ((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine();
-				rawLine2 = tempStr2;
-				line = tempStr2 == null ? "@eof@" : rawLine2;
+				line = ((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine() ?? "@eof@";
 				if (LCompareEqual(line,"1")) {
 					__main_checkbox2.Checked = bool.Parse("true".ToLower(cul));
 				} else {
 					__main_checkbox2.Checked = bool.Parse("false".ToLower(cul));
 				}
 
-				string tempStr3 = ((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine();
-				rawLine3 = tempStr3;
-				line = tempStr3 == null ? "@eof@" : rawLine3;
+				line = ((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine() ?? "@eof@";
 				if (LCompareEqual(line,"1")) {
 					__main_checkbox3.Checked = bool.Parse("true".ToLower(cul));
 				} else {
 					__main_checkbox3.Checked = bool.Parse("false".ToLower(cul));
 				}
 
-				string tempStr4 = ((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine();
-				rawLine4 = tempStr4;
-				line = tempStr4 == null ? "@eof@" : rawLine4;
+				line = ((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine() ?? "@eof@";
 				__main_combobox2.SelectedIndex = (int)(line == "" ? 0 : double.Parse(line, cul));
-				string tempStr5 = ((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine();
-				rawLine5 = tempStr5;
-				line = tempStr5 == null ? "@eof@" : rawLine5;
+				line = ((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine() ?? "@eof@";
 				if (LCompareEqual(line,"1")) {
 					__main_checkbox4.Checked = bool.Parse("true".ToLower(cul));
 				} else {
 					__main_checkbox4.Checked = bool.Parse("false".ToLower(cul));
 				}
 
-				string tempStr6 = ((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine();
-				rawLine6 = tempStr6;
-				line = tempStr6 == null ? "@eof@" : rawLine6;
+				line = ((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine() ?? "@eof@";
 				__main_combobox3.SelectedIndex = (int)(line == "" ? 0 : double.Parse(line, cul));
-				string tempStr7 = ((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine();
-				rawLine7 = tempStr7;
-				line = tempStr7 == null ? "@eof@" : rawLine7;
+				line = ((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine() ?? "@eof@";
 				if (LCompareEqual(line,"1")) {
 					__main_checkbox5.Checked = bool.Parse("true".ToLower(cul));
 				} else {
 					__main_checkbox5.Checked = bool.Parse("false".ToLower(cul));
 				}
 
-				string tempStr8 = ((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine();
-				rawLine8 = tempStr8;
-				line = tempStr8 == null ? "@eof@" : rawLine8;
+				line = ((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine() ?? "@eof@";
 				if (LCompareEqual(line,"1")) {
 					__main_checkbox6.Checked = bool.Parse("true".ToLower(cul));
 				} else {
 					__main_checkbox6.Checked = bool.Parse("false".ToLower(cul));
 				}
 
-				string tempStr9 = ((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine();
-				rawLine9 = tempStr9;
-				line = tempStr9 == null ? "@eof@" : rawLine9;
+				line = ((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine() ?? "@eof@";
 				if (LCompareEqual(line,"1")) {
 					__main_checkbox7.Checked = bool.Parse("true".ToLower(cul));
 				} else {
@@ -552,7 +525,7 @@ namespace Dbasic {
 					var__main_img_top = ((var__main_bar_height == "" ? 0 : double.Parse(var__main_bar_height, cul)) / 2 - 20).ToString(cul);
 				}
 
-				if (__main_checkbox5.Checked.ToString(cul).ToLower(cul).ToLower(cul) == "true") {
+				if (__main_checkbox5.Checked.ToString(cul).ToLower(cul) == "true") {
 					var__main_show_dialog = "1";
 				} else {
 					var__main_show_dialog = "0";
