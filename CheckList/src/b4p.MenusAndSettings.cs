@@ -317,11 +317,11 @@ namespace Dbasic {
 			string result = "";
 
 			try {
-				__main_image6.MyBitmap = this.Other.GetBitmapFromString(new System.Drawing.Bitmap((System.Drawing.Image)__main_imagebutton7.MyBitmap));
-				__main_image7.MyBitmap = this.Other.GetBitmapFromString(new System.Drawing.Bitmap((System.Drawing.Image)__main_imagebutton1.MyBitmap));
-				__main_image8.MyBitmap = this.Other.GetBitmapFromString(new System.Drawing.Bitmap((System.Drawing.Image)__main_imagebutton2.MyBitmap));
-				__main_image9.MyBitmap = this.Other.GetBitmapFromString(new System.Drawing.Bitmap((System.Drawing.Image)__main_imagebutton3.MyBitmap));
-				__main_image10.MyBitmap = this.Other.GetBitmapFromString(new System.Drawing.Bitmap((System.Drawing.Image)__main_imagebutton4.MyBitmap));
+				__main_image6.MyBitmap = this.Other.GetBitmapFromString(new System.Drawing.Bitmap(__main_imagebutton7.MyBitmap));
+				__main_image7.MyBitmap = this.Other.GetBitmapFromString(new System.Drawing.Bitmap(__main_imagebutton1.MyBitmap));
+				__main_image8.MyBitmap = this.Other.GetBitmapFromString(new System.Drawing.Bitmap(__main_imagebutton2.MyBitmap));
+				__main_image9.MyBitmap = this.Other.GetBitmapFromString(new System.Drawing.Bitmap(__main_imagebutton3.MyBitmap));
+				__main_image10.MyBitmap = this.Other.GetBitmapFromString(new System.Drawing.Bitmap(__main_imagebutton4.MyBitmap));
 				__main_label6.Text = "Item Vault:" + '\r'.ToString(cul) + '\n'.ToString(cul) + "This is an area where you can move and store Items that you don’t need on the active screen. Don’t delete it! You can restore an Item anytime you want." + '\r'.ToString(cul) + '\n'.ToString(cul) + "Copy to Vault is not recomended...";
 				__main_label7.Text = "Back:" + '\r'.ToString(cul) + '\n'.ToString(cul) + "By tapping this icon you can return to the Categories screen.";
 				__main_label8.Text = "New:" + '\r'.ToString(cul) + '\n'.ToString(cul) + "Tap this icon to create a new Category or Item. New Items display under the selected Category.";
