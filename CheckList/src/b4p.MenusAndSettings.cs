@@ -437,6 +437,7 @@ namespace Dbasic {
 		private string __main_save_settings() {
 			string result = "";
 
+			string index = "";
 			double lastPicture;
 			double picture;
 			double lastPictureFont;
@@ -533,30 +534,30 @@ namespace Dbasic {
 
 				__main_clist.ItemHeight = (int)(var__main_bar_height == "" ? 0 : double.Parse(var__main_bar_height, cul));
 				__main_plist.ItemHeight = (int)(var__main_bar_height == "" ? 0 : double.Parse(var__main_bar_height, cul));
-				result = "0";
+				index = "0";
 				lastPicture = __main_plist.Count - 1;
-				picture = result == "" ? 0 : double.Parse(result, cul);
+				picture = index == "" ? 0 : double.Parse(index, cul);
 				for (; picture <= lastPicture; picture += 1) {
-					__main_pitem.Value = (elleNex._pictureListItem)__main_plist.GetItem((int)(result == "" ? 0 : double.Parse(result, cul)));
+					__main_pitem.Value = (elleNex._pictureListItem)__main_plist.GetItem((int)(index == "" ? 0 : double.Parse(index, cul)));
 					__main_pitem.ImageTop = (int)(var__main_img_top == "" ? 0 : double.Parse(var__main_img_top, cul));
-					result = (result == "" ? 0 : double.Parse(result, cul)) + 1 + "";
+					index = (index == "" ? 0 : double.Parse(index, cul)) + 1 + "";
 				}
 				var__main_text_size = __main_combobox3.Items[__main_checkbox4.Checked ? __main_combobox3.SelectedIndex : 5].ToString();
-				result = "0";
+				index = "0";
 				lastPictureFont = __main_plist.Count - 1;
-				pictureFont = result == "" ? 0 : double.Parse(result, cul);
+				pictureFont = index == "" ? 0 : double.Parse(index, cul);
 				for (; pictureFont <= lastPictureFont; pictureFont += 1) {
-					__main_pitem.Value = (elleNex._pictureListItem)__main_plist.GetItem((int)(result == "" ? 0 : double.Parse(result, cul)));
+					__main_pitem.Value = (elleNex._pictureListItem)__main_plist.GetItem((int)(index == "" ? 0 : double.Parse(index, cul)));
 					__main_pitem.FontSize = (float)(var__main_text_size == "" ? 0 : double.Parse(var__main_text_size, cul));
-					result = (result == "" ? 0 : double.Parse(result, cul)) + 1 + "";
+					index = (index == "" ? 0 : double.Parse(index, cul)) + 1 + "";
 				}
-				result = "0";
+				index = "0";
 				lastCategory = __main_clist.Count - 1;
-				category = result == "" ? 0 : double.Parse(result, cul);
+				category = index == "" ? 0 : double.Parse(index, cul);
 				for (; category <= lastCategory; category += 1) {
-					__main_citem.Value = (elleNex._pictureListItem)__main_clist.GetItem((int)(result == "" ? 0 : double.Parse(result, cul)));
+					__main_citem.Value = (elleNex._pictureListItem)__main_clist.GetItem((int)(index == "" ? 0 : double.Parse(index, cul)));
 					__main_citem.FontSize = (float)(var__main_text_size == "" ? 0 : double.Parse(var__main_text_size, cul));
-					result = (result == "" ? 0 : double.Parse(result, cul)) + 1 + "";
+					index = (index == "" ? 0 : double.Parse(index, cul)) + 1 + "";
 				}
 				if (LCompareEqual(var__main_show_dialog,"1")) {
 					System.Windows.Forms.MessageBox.Show("Settings saved and adapted successfully", "Settings", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk, System.Windows.Forms.MessageBoxDefaultButton.Button1);
