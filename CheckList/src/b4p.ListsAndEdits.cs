@@ -14,7 +14,7 @@ __main_citem .Value =(elleNex ._pictureListItem )__main_clist .GetItem ((int)((v
 __main_citem .BackColor1 =-1 ;
 __main_citem .ForeColor =-16777216 ;
 };
-__main_citem .Value =(elleNex ._pictureListItem )(object)__main_clist .ClickedItem ;
+__main_citem .Value =(elleNex ._pictureListItem )__main_clist .ClickedItem ;
 __main_citem .BackColor1 =-16743936 ;
 __main_citem .ForeColor =-1 ;
 var__main_clastclicked =__main_citem .Index .ToString (cul );
@@ -69,7 +69,7 @@ __main_pitem .Value =(elleNex ._pictureListItem )__main_plist .GetItem ((int)((v
 __main_pitem .BackColor1 =-1 ;
 __main_pitem .ForeColor =-16777216 ;
 };
-__main_pitem .Value =(elleNex ._pictureListItem )(object)__main_plist .ClickedItem ;
+__main_pitem .Value =(elleNex ._pictureListItem )__main_plist .ClickedItem ;
 __main_pitem .BackColor1 =-16743936 ;
 __main_pitem .ForeColor =-1 ;
 var__main_plastclicked =__main_pitem .Index .ToString (cul );
@@ -83,28 +83,28 @@ if (CompareEqual (var__main_ptap1 ,var__main_ptap2 ) && CompareEqual (var__main_
 var__main_ptap1 =(-1 ).ToString (cul );
 var__main_ptap2 =(-2 ).ToString (cul );
 if (__main_checkbox6 .Checked .ToString (cul ).ToLower (cul )=="true"){
-if ((string)__main_table2 .GetCell ("status",(int)((double)(__main_pitem .Index )),true )=="0"){
+if ((string)__main_table2 .GetCell ("status",__main_pitem .Index ,true )=="0"){
 __main_pitem .SetImageFromExisting (__main_ch0g .MyBitmap );
-__main_table2 .SetCell ("status",(int)((double)(__main_pitem .Index )),"1" );
+__main_table2 .SetCell ("status",__main_pitem .Index ,"1" );
 var__main_changed ="1";
-}else if((string)__main_table2 .GetCell ("status",(int)((double)(__main_pitem .Index )),true )=="1"){
+}else if((string)__main_table2 .GetCell ("status",__main_pitem .Index ,true )=="1"){
 __main_pitem .SetImageFromExisting (__main_ch1 .MyBitmap );
-__main_table2 .SetCell ("status",(int)((double)(__main_pitem .Index )),"2" );
+__main_table2 .SetCell ("status",__main_pitem .Index ,"2" );
 var__main_changed ="1";
-}else if((string)__main_table2 .GetCell ("status",(int)((double)(__main_pitem .Index )),true )=="2"){
+}else if((string)__main_table2 .GetCell ("status",__main_pitem .Index ,true )=="2"){
 __main_pitem .SetImageFromExisting (__main_ch0 .MyBitmap );
-__main_table2 .SetCell ("status",(int)((double)(__main_pitem .Index )),"0" );
+__main_table2 .SetCell ("status",__main_pitem .Index ,"0" );
 var__main_changed ="1";
 };
 };
 if (__main_checkbox6 .Checked .ToString (cul ).ToLower (cul )=="false"){
-if ((string)__main_table2 .GetCell ("status",(int)((double)(__main_pitem .Index )),true )=="0"){
+if ((string)__main_table2 .GetCell ("status",__main_pitem .Index ,true )=="0"){
 __main_pitem .SetImageFromExisting (__main_ch1 .MyBitmap );
-__main_table2 .SetCell ("status",(int)((double)(__main_pitem .Index )),"2" );
+__main_table2 .SetCell ("status",__main_pitem .Index ,"2" );
 var__main_changed ="1";
-}else if((string)__main_table2 .GetCell ("status",(int)((double)(__main_pitem .Index )),true )=="2"){
+}else if((string)__main_table2 .GetCell ("status",__main_pitem .Index ,true )=="2"){
 __main_pitem .SetImageFromExisting (__main_ch0 .MyBitmap );
-__main_table2 .SetCell ("status",(int)((double)(__main_pitem .Index )),"0" );
+__main_table2 .SetCell ("status",__main_pitem .Index ,"0" );
 var__main_changed ="1";
 };
 };
@@ -146,7 +146,7 @@ __main_pitem .SetImageFromExisting (__main_ch0g .MyBitmap );
 __main_pitem .SetImageFromExisting (__main_ch1 .MyBitmap );
 };
 __main_pitem .Text =(string)__main_table2 .GetCell ("name",(int)((_i ==""?0:double.Parse (_i ,cul ))),true );
-__main_plist .Add ((elleNex ._listItem )__main_pitem .Value );
+__main_plist .Add (__main_pitem .Value );
 _counter =_counter +1;
 _i =_counter .ToString (cul );
 };
@@ -410,7 +410,7 @@ __main_citem .FontSize =(float) ((var__main_text_size ==""?0:double.Parse (var__
 __main_citem .Text ="Bold";
 __main_citem .Font ="Arial";
 __main_citem .Text =__main_textbox1 .Text ;
-__main_clist .Add ((elleNex ._listItem )__main_citem .Value );
+__main_clist .Add (__main_citem .Value );
 if (__main_clist .Count .ToString (cul )=="1"){
 var__main_clastclicked ="0";
 var__main_ctap =var__main_clastclicked ;
@@ -433,7 +433,7 @@ __main_pitem .ImageTop =(int)((var__main_img_top ==""?0:double.Parse (var__main_
 __main_pitem .ImageLeft =10 ;
 __main_pitem .SetImageFromExisting (__main_ch0 .MyBitmap );
 __main_pitem .Text =__main_textbox1 .Text ;
-__main_plist .Add ((elleNex ._listItem )__main_pitem .Value );
+__main_plist .Add (__main_pitem .Value );
 if (__main_plist .Count .ToString (cul )=="1"){
 var__main_plastclicked ="0";
 var__main_ptap =var__main_plastclicked ;

@@ -17,19 +17,19 @@ _nextitem="0";
 _nextitem=__main_listbox1.SelectedIndex.ToString(Dbasic.b4p.cul);
 if ((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)) >0)
  {
- _lastitem=((object)(__main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))-1)])).ToString();
- _next=((object)(__main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))-1)])).ToString();
+ _lastitem=__main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))-1)].ToString();
+ _next=__main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))-1)].ToString();
  __main_listbox1.selectionEvent = false;
- __main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))-1)]=(object)(((object)(__main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))])).ToString());
+ __main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))-1)]=__main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))].ToString();
 __main_listbox1.selectionEvent = true;
  __main_listbox2.selectionEvent = false;
- __main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))-1)]=(object)(((object)(__main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))])).ToString());
+ __main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))-1)]=__main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))].ToString();
 __main_listbox2.selectionEvent = true;
  __main_listbox1.selectionEvent = false;
- __main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))]=(object)(_lastitem);
+ __main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))]=_lastitem;
 __main_listbox1.selectionEvent = true;
  __main_listbox2.selectionEvent = false;
- __main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))]=(object)(_next);
+ __main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))]=_next;
 __main_listbox2.selectionEvent = true;
  __main_listbox1.SelectedIndex = (int)(((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))-1));
  __main_listbox2.SelectedIndex = (int)(((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))-1));
@@ -51,19 +51,19 @@ _nextitem="0";
 _nextitem=__main_listbox1.SelectedIndex.ToString(Dbasic.b4p.cul);
 if ((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)) <__main_listbox1.Items.Count-1)
  {
- _lastitem=((object)(__main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))+1)])).ToString();
- _next=((object)(__main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))+1)])).ToString();
+ _lastitem=__main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))+1)].ToString();
+ _next=__main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))+1)].ToString();
  __main_listbox1.selectionEvent = false;
- __main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))+1)]=(object)(((object)(__main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))])).ToString());
+ __main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))+1)]=__main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))].ToString();
 __main_listbox1.selectionEvent = true;
  __main_listbox2.selectionEvent = false;
- __main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))+1)]=(object)(((object)(__main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))])).ToString());
+ __main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))+1)]=__main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))].ToString();
 __main_listbox2.selectionEvent = true;
  __main_listbox1.selectionEvent = false;
- __main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))]=(object)(_lastitem);
+ __main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))]=_lastitem;
 __main_listbox1.selectionEvent = true;
  __main_listbox2.selectionEvent = false;
- __main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))]=(object)(_next);
+ __main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))]=_next;
 __main_listbox2.selectionEvent = true;
  __main_listbox1.SelectedIndex = (int)(((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))+1));
  __main_listbox2.SelectedIndex = (int)(((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))+1));
@@ -96,10 +96,10 @@ if (__main_label100.Text == "I")
  _counter="0";
  for(_1=((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul)));_1<=(__main_listbox2.Items.Count-1);_1+=1d)
  {
-__main_table2.SetCell("category" ,(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul))) ,__main_get_part(((object)(__main_listbox2.Items[(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul)))])).ToString() ,"1" ,"|") );
-__main_table2.SetCell("name" ,(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul))) ,__main_get_part(((object)(__main_listbox2.Items[(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul)))])).ToString() ,"2" ,"|") );
-__main_table2.SetCell("status" ,(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul))) ,__main_get_part(((object)(__main_listbox2.Items[(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul)))])).ToString() ,"3" ,"|") );
- if ((((string)(__main_get_part(((object)(__main_listbox2.Items[(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul)))])).ToString() ,"4" ,"|")).ToString() == "1")))
+__main_table2.SetCell("category" ,(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul))) ,__main_get_part(__main_listbox2.Items[(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul)))].ToString() ,"1" ,"|") );
+__main_table2.SetCell("name" ,(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul))) ,__main_get_part(__main_listbox2.Items[(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul)))].ToString() ,"2" ,"|") );
+__main_table2.SetCell("status" ,(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul))) ,__main_get_part(__main_listbox2.Items[(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul)))].ToString() ,"3" ,"|") );
+ if (__main_get_part(__main_listbox2.Items[(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul)))].ToString() ,"4" ,"|") == "1")
  {
  var__main_plastclicked=_counter;
  var__main_ptap=_counter;
@@ -115,9 +115,9 @@ var__main_ptap1=(-1).ToString(Dbasic.b4p.cul);
  _counter1="0";
  for(_2=((_counter1 == "" ? 0d : double.Parse(_counter1  ,Dbasic.b4p.cul)));_2<=(__main_listbox2.Items.Count-1);_2+=1d)
  {
-__main_table1.SetCell("code" ,(int)((_counter1 == "" ? 0d : double.Parse(_counter1  ,Dbasic.b4p.cul))) ,__main_get_part(((object)(__main_listbox2.Items[(int)((_counter1 == "" ? 0d : double.Parse(_counter1  ,Dbasic.b4p.cul)))])).ToString() ,"1" ,"|") );
-__main_table1.SetCell("name" ,(int)((_counter1 == "" ? 0d : double.Parse(_counter1  ,Dbasic.b4p.cul))) ,__main_get_part(((object)(__main_listbox2.Items[(int)((_counter1 == "" ? 0d : double.Parse(_counter1  ,Dbasic.b4p.cul)))])).ToString() ,"2" ,"|") );
- if ((((string)(__main_get_part(((object)(__main_listbox2.Items[(int)((_counter1 == "" ? 0d : double.Parse(_counter1  ,Dbasic.b4p.cul)))])).ToString() ,"3" ,"|")).ToString() == "1")))
+__main_table1.SetCell("code" ,(int)((_counter1 == "" ? 0d : double.Parse(_counter1  ,Dbasic.b4p.cul))) ,__main_get_part(__main_listbox2.Items[(int)((_counter1 == "" ? 0d : double.Parse(_counter1  ,Dbasic.b4p.cul)))].ToString() ,"1" ,"|") );
+__main_table1.SetCell("name" ,(int)((_counter1 == "" ? 0d : double.Parse(_counter1  ,Dbasic.b4p.cul))) ,__main_get_part(__main_listbox2.Items[(int)((_counter1 == "" ? 0d : double.Parse(_counter1  ,Dbasic.b4p.cul)))].ToString() ,"2" ,"|") );
+ if (__main_get_part(__main_listbox2.Items[(int)((_counter1 == "" ? 0d : double.Parse(_counter1  ,Dbasic.b4p.cul)))].ToString() ,"3" ,"|") == "1")
  {
  var__main_clastclicked=_counter1;
  var__main_ctap=_counter1;
@@ -137,7 +137,7 @@ _counter2="0";
  __main_citem.Text = "Bold";
  __main_citem.Font = "Arial";
  __main_citem.Text = (string)(__main_table1.GetCell("name" ,(int)((_counter2 == "" ? 0d : double.Parse(_counter2  ,Dbasic.b4p.cul))) ,true));
- __main_clist.Add((elleNex._listItem)__main_citem.Value);
+ __main_clist.Add(__main_citem.Value);
  _counter2=((_counter2 == "" ? 0d : double.Parse(_counter2  ,Dbasic.b4p.cul))+1).ToString(Dbasic.b4p.cul);
 };
 __main_clist.ResumeLayout();
@@ -204,7 +204,7 @@ __main_listbox1.Items.Add((string)(__main_table1.GetCell("name" ,(int)((_counter
 else
  _last="0";
 
-__main_listbox2.Items.Add((object) (((string)(__main_table1.GetCell("code" ,(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul))) ,true))+"|"+((string)(__main_table1.GetCell("name" ,(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul))) ,true)))+"|"+_last)) );
+__main_listbox2.Items.Add(((string)(__main_table1.GetCell("code" ,(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul))) ,true))+"|"+((string)(__main_table1.GetCell("name" ,(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul))) ,true)))+"|"+_last) );
  _counter=((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul))+1).ToString(Dbasic.b4p.cul);
 };
 __main_form7.Text = "Category Order";
@@ -230,7 +230,7 @@ string __main_draw_itm() //ignore
 try {
  if ((var__main_plastclicked == "" ? 0d : double.Parse(var__main_plastclicked  ,Dbasic.b4p.cul)) >-1 && __main_plist.Count >0)
  {
- __main_pitem.Value = (elleNex._pictureListItem)(object)(__main_plist.GetItem((int)((var__main_plastclicked == "" ? 0d : double.Parse(var__main_plastclicked  ,Dbasic.b4p.cul)))));
+ __main_pitem.Value = (elleNex._pictureListItem)(__main_plist.GetItem((int)((var__main_plastclicked == "" ? 0d : double.Parse(var__main_plastclicked  ,Dbasic.b4p.cul)))));
  __main_pitem.BackColor1 = -16743936;
  __main_pitem.ForeColor = -1;
 };
@@ -243,7 +243,7 @@ string __main_draw_cat() //ignore
 try {
  if ((var__main_clastclicked == "" ? 0d : double.Parse(var__main_clastclicked  ,Dbasic.b4p.cul)) >-1 && __main_clist.Count >0)
  {
- __main_citem.Value = (elleNex._pictureListItem)(object)(__main_clist.GetItem((int)((var__main_clastclicked == "" ? 0d : double.Parse(var__main_clastclicked  ,Dbasic.b4p.cul)))));
+ __main_citem.Value = (elleNex._pictureListItem)(__main_clist.GetItem((int)((var__main_clastclicked == "" ? 0d : double.Parse(var__main_clastclicked  ,Dbasic.b4p.cul)))));
  __main_citem.BackColor1 = -16743936;
  __main_citem.ForeColor = -1;
 };

@@ -401,7 +401,7 @@ namespace Dbasic
 				__main_flib.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main",@"label2"),(int)__main_flib.alCenter);
 				__main_flib.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main",@"label5"),(int)__main_flib.alCenter);
 				__main_flib.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main",@"label75"),(int)__main_flib.alCenter);
-				__main_form3.BackColor = Color.FromArgb(Color.FromArgb(100,106,120).ToArgb());
+				__main_form3.BackColor = Color.FromArgb(100,106,120);
 				__main_image11.MyBitmap = Other.GetBitmapFromString(new Bitmap(__main_image1.MyBitmap));
 				__main_image12.MyBitmap = Other.GetBitmapFromString(new Bitmap(__main_image2.MyBitmap));
 				__main_image13.MyBitmap = Other.GetBitmapFromString(new Bitmap(__main_image3.MyBitmap));
@@ -450,7 +450,7 @@ namespace Dbasic
 					__main_citem.Text = "Bold";
 					__main_citem.Font = "Arial";
 					__main_citem.Text = (string)__main_table1.GetCell("name",(int)i,true);
-					__main_clist.Add((elleNex._listItem)__main_citem.Value);
+					__main_clist.Add(__main_citem.Value);
 					
 				}
 				__main_clist.ResumeLayout();
