@@ -37,8 +37,8 @@ var__main_plastclicked ="0";
 var__main_ptap =var__main_plastclicked ;
 __main_draw_itm ();
 return "";
-}catch (Exception e30) {
-ShowError (e30,"_main_clist_click");return "";
+}catch (Exception e) {
+ShowError (e,"_main_clist_click");return "";
 }
 }
 private string  __main_print_categ()
@@ -57,8 +57,8 @@ __main_label5 .Text ="";
 __main_label75 .Text ="";
 };
 return "";
-}catch (Exception e30) {
-ShowError (e30,"_main_print_categ");return "";
+}catch (Exception e) {
+ShowError (e,"_main_print_categ");return "";
 }
 }
 private string  __main_plist_click()
@@ -110,8 +110,8 @@ var__main_changed ="1";
 };
 };
 return "";
-}catch (Exception e32) {
-ShowError (e32,"_main_plist_click");return "";
+}catch (Exception e) {
+ShowError (e,"_main_plist_click");return "";
 }
 }
 private string  __main_filter_items(string var__main_what)
@@ -152,8 +152,8 @@ _i =_counter .ToString (cul );
 };
 __main_plist .ResumeLayout ();
 return "";
-}catch (Exception e30) {
-ShowError (e30,"_main_filter_items");return "";
+}catch (Exception e) {
+ShowError (e,"_main_filter_items");return "";
 }
 }
 private string  __main_form4_close()
@@ -165,8 +165,8 @@ CloseProgram ();
 mainForm .Close ();
 };
 return "";
-}catch (Exception e30) {
-ShowError (e30,"_main_form4_close");return "";
+}catch (Exception e) {
+ShowError (e,"_main_form4_close");return "";
 }
 }
 private string  __main_imagebutton6_buttonup()
@@ -178,8 +178,8 @@ CloseProgram ();
 mainForm .Close ();
 };
 return "";
-}catch (Exception e30) {
-ShowError (e30,"_main_imagebutton6_buttonup");return "";
+}catch (Exception e) {
+ShowError (e,"_main_imagebutton6_buttonup");return "";
 }
 }
 private string  __main_imagebutton16_buttonup()
@@ -187,8 +187,8 @@ private string  __main_imagebutton16_buttonup()
 try {
 __main_imagebutton6_buttonup ();
 return "";
-}catch (Exception e30) {
-ShowError (e30,"_main_imagebutton16_buttonup");return "";
+}catch (Exception e) {
+ShowError (e,"_main_imagebutton16_buttonup");return "";
 }
 }
 private string  __main_imagebutton11_buttonup()
@@ -198,8 +198,8 @@ var__main_ptap1 =(-1 ).ToString (cul );
 __main_print_categ ();
 __main_form1 .show ();
 return "";
-}catch (Exception e30) {
-ShowError (e30,"_main_imagebutton11_buttonup");return "";
+}catch (Exception e) {
+ShowError (e,"_main_imagebutton11_buttonup");return "";
 }
 }
 private string  __main_image4_click()
@@ -207,8 +207,8 @@ private string  __main_image4_click()
 try {
 __main_form1 .show ();
 return "";
-}catch (Exception e30) {
-ShowError (e30,"_main_image4_click");return "";
+}catch (Exception e) {
+ShowError (e,"_main_image4_click");return "";
 }
 }
 private string  __main_imagebutton2_buttonup()
@@ -220,8 +220,8 @@ __main_radiobtn1 .Visible =false ;
 __main_radiobtn2 .Visible =false ;
 __main_modi ("CAT","ADD",__main_clist .LastClickedIndex .ToString (cul ),"0");
 return "";
-}catch (Exception e30) {
-ShowError (e30,"_main_imagebutton2_buttonup");return "";
+}catch (Exception e) {
+ShowError (e,"_main_imagebutton2_buttonup");return "";
 }
 }
 private string  __main_imagebutton3_buttonup()
@@ -233,8 +233,8 @@ __main_radiobtn1 .Visible =false ;
 __main_radiobtn2 .Visible =false ;
 __main_modi ("CAT","MOD",var__main_ctap,__main_get_cat_by_name (__main_label1 .Text ));
 return "";
-}catch (Exception e30) {
-ShowError (e30,"_main_imagebutton3_buttonup");return "";
+}catch (Exception e) {
+ShowError (e,"_main_imagebutton3_buttonup");return "";
 }
 }
 private string  __main_imagebutton4_buttonup()
@@ -245,8 +245,8 @@ __main_radiobtn1 .Visible =false ;
 __main_radiobtn2 .Visible =false ;
 __main_modi ("CAT","DEL",var__main_ctap,__main_get_cat_by_name (__main_label1 .Text ));
 return "";
-}catch (Exception e30) {
-ShowError (e30,"_main_imagebutton4_buttonup");return "";
+}catch (Exception e) {
+ShowError (e,"_main_imagebutton4_buttonup");return "";
 }
 }
 private string  __main_imagebutton12_buttonup()
@@ -258,8 +258,8 @@ __main_radiobtn1 .Visible =false ;
 __main_radiobtn2 .Visible =false ;
 __main_modi ("ITM","ADD",__main_plist .LastClickedIndex .ToString (cul ),__main_get_cat_by_name (__main_label1 .Text ));
 return "";
-}catch (Exception e30) {
-ShowError (e30,"_main_imagebutton12_buttonup");return "";
+}catch (Exception e) {
+ShowError (e,"_main_imagebutton12_buttonup");return "";
 }
 }
 private string  __main_imagebutton13_buttonup()
@@ -272,8 +272,8 @@ __main_radiobtn2 .Visible =true ;
 __main_fill_combo (__main_clist .LastClickedIndex .ToString (cul ));
 __main_modi ("ITM","MOD",var__main_ptap,__main_get_cat_by_name (__main_label1 .Text ));
 return "";
-}catch (Exception e30) {
-ShowError (e30,"_main_imagebutton13_buttonup");return "";
+}catch (Exception e) {
+ShowError (e,"_main_imagebutton13_buttonup");return "";
 }
 }
 private string  __main_imagebutton14_buttonup()
@@ -284,8 +284,8 @@ __main_radiobtn1 .Visible =false ;
 __main_radiobtn2 .Visible =false ;
 __main_modi ("ITM","DEL",var__main_ptap,__main_get_cat_by_name (__main_label1 .Text ));
 return "";
-}catch (Exception e30) {
-ShowError (e30,"_main_imagebutton14_buttonup");return "";
+}catch (Exception e) {
+ShowError (e,"_main_imagebutton14_buttonup");return "";
 }
 }
 private string  __main_modi(string var__main_typos,string var__main_what,string var__main_num,string var__main_mycat)
@@ -360,8 +360,8 @@ __main_textbox1 .Text ="";
 __main_form3 .show ();
 };
 return "";
-}catch (Exception e30) {
-ShowError (e30,"_main_modi");return "";
+}catch (Exception e) {
+ShowError (e,"_main_modi");return "";
 }
 }
 private string  __main_save_data()
@@ -376,8 +376,8 @@ var__main_changed ="0";
 };
 };
 return "";
-}catch (Exception e30) {
-ShowError (e30,"_main_save_data");return "";
+}catch (Exception e) {
+ShowError (e,"_main_save_data");return "";
 }
 }
 private string  __main_form1_close()
@@ -387,8 +387,8 @@ if (LCompareEqual (var__main_save_on_exit ,"1")){
 __main_save_data ();
 };
 return "";
-}catch (Exception e30) {
-ShowError (e30,"_main_form1_close");return "";
+}catch (Exception e) {
+ShowError (e,"_main_form1_close");return "";
 }
 }
 private string  __main_imagebutton22_buttonup()
@@ -467,8 +467,8 @@ __main_plist .Refresh ();
 };
 __main_form3 .close ();
 return "";
-}catch (Exception e30) {
-ShowError (e30,"_main_imagebutton22_buttonup");return "";
+}catch (Exception e) {
+ShowError (e,"_main_imagebutton22_buttonup");return "";
 }
 }
 private string  __main_get_code()
@@ -506,8 +506,8 @@ htStreams .Remove ("_main_c1");
 GC.Collect ();
 };
 return _ret;
-}catch (Exception e30) {
-ShowError (e30,"_main_get_code");return "";
+}catch (Exception e) {
+ShowError (e,"_main_get_code");return "";
 }
 }
 private string  __main_imagebutton23_buttonup()
@@ -515,8 +515,8 @@ private string  __main_imagebutton23_buttonup()
 try {
 __main_form3 .close ();
 return "";
-}catch (Exception e30) {
-ShowError (e30,"_main_imagebutton23_buttonup");return "";
+}catch (Exception e) {
+ShowError (e,"_main_imagebutton23_buttonup");return "";
 }
 }
 private string  __main_imagebutton5_buttonup()
@@ -530,8 +530,8 @@ _ps = _ps+"Copyright by Alex Morgan"+'\r'.ToString (cul )+'\n'.ToString (cul );
 _ps += "http://checklist.example";
 MessageBox.Show (_ps,"About",MessageBoxButtons.OK ,MessageBoxIcon.Asterisk ,MessageBoxDefaultButton.Button1 );
 return "";
-}catch (Exception e30) {
-ShowError (e30,"_main_imagebutton5_buttonup");return "";
+}catch (Exception e) {
+ShowError (e,"_main_imagebutton5_buttonup");return "";
 }
 }
 private string  __main_imagebutton15_buttonup()
@@ -539,8 +539,8 @@ private string  __main_imagebutton15_buttonup()
 try {
 __main_imagebutton5_buttonup ();
 return "";
-}catch (Exception e30) {
-ShowError (e30,"_main_imagebutton15_buttonup");return "";
+}catch (Exception e) {
+ShowError (e,"_main_imagebutton15_buttonup");return "";
 }
 }
 }
