@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using mscoree = System.Runtime.InteropServices;
 using System.Drawing.Imaging;
 using Dbasic.EnhancedControls;
 namespace Dbasic {
