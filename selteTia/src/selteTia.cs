@@ -66,12 +66,7 @@ namespace elleNex {
         public _listItem AddFromString(string itemText, string bitmapFile, int backColor, int foreColor) {
             Bitmap _bitmap;
             if (bitmapFile != null && bitmapFile != "") {
-                try {
-                    _bitmap = new Bitmap(bitmapFile);
-                }
-                catch {
-                    throw;
-                }
+                _bitmap = new Bitmap(bitmapFile);
             } else {
                 _bitmap = null;
             }
@@ -79,8 +74,7 @@ namespace elleNex {
         }
 
         public _listItem AddFromString(string itemText, Bitmap bitmap, int backColor, int foreColor) {
-            Bitmap _bitmap = bitmap;
-            _pictureListItem item = new _pictureListItem(itemText, _bitmap, _listItem._itemFillTypes.normal,
+            _pictureListItem item = new _pictureListItem(itemText, bitmap, _listItem._itemFillTypes.normal,
                 Color.FromArgb(backColor), Color.White, this._List);
             item.ForeColor = Color.FromArgb(foreColor);
             _List.Add(item);
