@@ -8,8 +8,6 @@ namespace elleNex {
 
         private int speed0Counter = 0;
         public _iListInner List;
-        private System.Windows.Forms.Timer bottomTimer = new System.Windows.Forms.Timer();
-        private System.Windows.Forms.Timer topTimer = new System.Windows.Forms.Timer();
         private long lastDepr = 0;
         public int adjustedSpeed = 0;
 
@@ -69,7 +67,6 @@ namespace elleNex {
             if ((List.itemsCount * List.ItemHeight) < List.getHeight) {
                 List.FirstPixel = 0;
                 adjustedSpeed = 0;
-                List.Speed = 0;
                 List.Speed = 0;
             }
 
