@@ -164,10 +164,5 @@ namespace elleNex
         {
             if (lblList != null && lblList.Visible) lblList.hardRefresh();
         }
-
-        public override void OnAddToList(_iListInner list)
-        {
-            base.OnAddToList(list);
-        }
     }
 }
