@@ -1,8 +1,6 @@
 namespace Dbasic {
 	public partial class b4p {
 		private string __main_load_config() {
-			string result = "";
-
 			string line = "";
 			try {
 				if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "Data\\config.dat")).ToString(cul).ToLower(cul) == "false") {
@@ -100,12 +98,11 @@ namespace Dbasic {
 					var__main_show_dialog = "0";
 				}
 
-				result = "";return result; 
+				return "";
 			}
 			catch(System.Exception eR) {ShowError(eR, "_main_load_config");
 			}
-			result = "";
-			return result;
+			return "";
 		}
 		private string __main_menu2_click() {
 			try {
@@ -219,8 +216,6 @@ namespace Dbasic {
 			return "";
 		}
 		private string __main_fill_combo(string var__main_wc) {
-			string result = "";
-
 			string index = "";
 			string selectedName = "";
 			double lastRow;
@@ -253,16 +248,13 @@ namespace Dbasic {
 
 					index = (index == "" ? 0 : double.Parse(index, cul)) + 1 + "";
 				}
-				result = "";return result; 
+				return "";
 			}
 			catch(System.Exception eR) {ShowError(eR, "_main_fill_combo");
 			}
-			result = "";
-			return result;
+			return "";
 		}
 		private string __main_get_cat_by_name(string var__main_nm) {
-			string result = "";
-
 			string code = "";
 			string index = "";
 			double lastRow;
@@ -283,16 +275,13 @@ namespace Dbasic {
 					code = "1000";
 				}
 
-				result = code;return result; 
+				return code;
 			}
 			catch(System.Exception eR) {ShowError(eR, "_main_get_cat_by_name");
 			}
-			result = "";
-			return result;
+			return "";
 		}
 		private string __main_imagebutton7_buttonup() {
-			string result = "";
-
 			try {
 				__main_filter_items("1000");
 				if (__main_table2.dataTable.DefaultView.Count.ToString(cul) == "0") {
@@ -306,16 +295,13 @@ namespace Dbasic {
 					__main_label2.Text = "- ITEM VAULT -";
 					__main_label5.Text = "- ITEM VAULT -";
 				}
-				result = "";return result; 
+				return "";
 			}
 			catch(System.Exception eR) {ShowError(eR, "_main_imagebutton7_buttonup");
 			}
-			result = "";
-			return result;
+			return "";
 		}
 		private string __main_menu25_click() {
-			string result = "";
-
 			try {
 				__main_image6.MyBitmap = this.Other.GetBitmapFromString(new System.Drawing.Bitmap(__main_imagebutton7.MyBitmap));
 				__main_image7.MyBitmap = this.Other.GetBitmapFromString(new System.Drawing.Bitmap(__main_imagebutton1.MyBitmap));
@@ -328,12 +314,11 @@ namespace Dbasic {
 				__main_label9.Text = "Edit:" + '\r'.ToString(cul) + '\n'.ToString(cul) + "With this option you can change the Item’s category / move it / copy or backup to the Vault.";
 				__main_label10.Text = "Delete:" + '\r'.ToString(cul) + '\n'.ToString(cul) + "By tapping this icon you can delete an Item or an empty Category." + '\r'.ToString(cul) + '\n'.ToString(cul) + "Warning: Deletion is permanent!";
 				__main_form5.show();
-				result = "";return result; 
+				return "";
 			}
 			catch(System.Exception eR) {ShowError(eR, "_main_menu25_click");
 			}
-			result = "";
-			return result;
+			return "";
 		}
 		private string __main_menu26_click() {
 			try {
@@ -381,7 +366,6 @@ namespace Dbasic {
 			return "";
 		}
 		private string __main_save_path() {
-			string result = "";
 			try {
 				if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "\\windows\\checklist.path")).ToString(cul).ToLower(cul) == "false") {
 					htStreams.Add("_main_c1", new CStreamWriter(System.IO.Path.Combine(b4pdir, "\\windows\\checklist.path"), false, System.Text.Encoding.UTF8));
@@ -393,12 +377,11 @@ namespace Dbasic {
 					}
 				}
 
-				result = "";return result; 
+				return "";
 			}
 			catch(System.Exception eR) {ShowError(eR, "_main_save_path");
 			}
-			result = "";
-			return result;
+			return "";
 		}
 		private string __main_menu28_click() {
 			try {
@@ -435,8 +418,6 @@ namespace Dbasic {
 			return "";
 		}
 		private string __main_save_settings() {
-			string result = "";
-
 			string index = "";
 			double lastPicture;
 			double picture;
@@ -563,12 +544,11 @@ namespace Dbasic {
 					System.Windows.Forms.MessageBox.Show("Settings saved and adapted successfully", "Settings", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 				}
 
-				result = "";return result; 
+				return "";
 			}
 			catch(System.Exception eR) {ShowError(eR, "_main_save_settings");
 			}
-			result = "";
-			return result;
+			return "";
 		}
 		private string __main_imagebutton63_buttonup() {
 			try {
@@ -580,8 +560,6 @@ namespace Dbasic {
 			return "";
 		}
 		private string __main_imagebutton62_buttonup() {
-			string result = "";
-
 			string index = "";
 			double lastRow;
 			double row;
@@ -600,16 +578,13 @@ namespace Dbasic {
 				}
 				__main_filter_items(__main_get_cat_by_name(__main_label1.Text));
 				__main_form6.close();
-				result = "";return result; 
+				return "";
 			}
 			catch(System.Exception eR) {ShowError(eR, "_main_imagebutton62_buttonup");
 			}
-			result = "";
-			return result;
+			return "";
 		}
 		private string __main_menu37_click() {
-			string result = "";
-
 			string index = "";
 			string selectedFlag = "";
 			double lastRow;
@@ -634,16 +609,13 @@ namespace Dbasic {
 				__main_form7.Text = "Item Order";
 				__main_label100.Text = "I";
 				__main_form7.show();
-				result = "";return result; 
+				return "";
 			}
 			catch(System.Exception eR) {ShowError(eR, "_main_menu37_click");
 			}
-			result = "";
-			return result;
+			return "";
 		}
 		private string __main_get_part(string var__main_st, string var__main_nm, string var__main_wh) {
-			string result = "";
-
 			string part = "";
 			string index = "";
 			string partNo = "";
@@ -670,12 +642,11 @@ namespace Dbasic {
 
 					index = (index == "" ? 0 : double.Parse(index, cul)) + 1 + "";
 				}
-				result = part;return result; 
+				return part;
 			}
 			catch(System.Exception eR) {ShowError(eR, "_main_get_part");
 			}
-			result = "";
-			return result;
+			return "";
 		}
 	}
 }

@@ -6,7 +6,7 @@ namespace Dbasic {
 public partial class b4p
 {
 string __main_imagebutton8_buttonup() //ignore
-{string o;
+{
 string _lastitem;
 string _next;
 string _nextitem;
@@ -34,13 +34,13 @@ __main_listbox2.selectionEvent = true;
  __main_listbox1.SelectedIndex = (int)(((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))-1));
  __main_listbox2.SelectedIndex = (int)(((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))-1));
 }
-o="";return o;
+return "";
 } catch (Exception e) {
 ShowError(e, "_main_imagebutton8_buttonup");
 return "";
 }}
 string __main_imagebutton9_buttonup() //ignore
-{string o;
+{
 string _lastitem;
 string _next;
 string _nextitem;
@@ -68,22 +68,22 @@ __main_listbox2.selectionEvent = true;
  __main_listbox1.SelectedIndex = (int)(((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))+1));
  __main_listbox2.SelectedIndex = (int)(((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))+1));
 }
-o="";return o;
+return "";
 } catch (Exception e) {
 ShowError(e, "_main_imagebutton9_buttonup");
 return "";
 }}
 string __main_imagebutton73_buttonup() //ignore
-{string o;
+{
 try {
 __main_form7.close();
-o="";return o;
+return "";
 } catch (Exception e) {
 ShowError(e, "_main_imagebutton73_buttonup");
 return "";
 }}
 string __main_imagebutton72_buttonup() //ignore
-{string o;
+{
 string _counter;
 string _counter1;
 string _counter2;
@@ -146,48 +146,48 @@ var__main_ctap1=(-1).ToString(Dbasic.b4p.cul);
 };
  var__main_changed="1";
 __main_form7.close();
-o="";return o;} catch (Exception e) {
+return "";} catch (Exception e) {
 ShowError(e, "_main_imagebutton72_buttonup");
 return "";
 }}
 string __main_menu39_click() //ignore
-{string o;
+{
 try {
 __main_menu25_click();
-o="";return o;
+return "";
 } catch (Exception e) {
 ShowError(e, "_main_menu39_click");
 return "";
 }}
 string __main_menu41_click() //ignore
-{string o;
+{
 try {
 __main_menu7_click();
-o="";return o;
+return "";
 } catch (Exception e) {
 ShowError(e, "_main_menu41_click");
 return "";
 }}
 string __main_menu43_click() //ignore
-{string o;
+{
 try {
 __main_menu10_click();
-o="";return o;
+return "";
 } catch (Exception e) {
 ShowError(e, "_main_menu43_click");
 return "";
 }}
 string __main_menu45_click() //ignore
-{string o;
+{
 try {
 __main_menu12_click();
-o="";return o;
+return "";
 } catch (Exception e) {
 ShowError(e, "_main_menu45_click");
 return "";
 }}
 string __main_menu46_click() //ignore
-{string o;
+{
 string _counter;
 string _last;
 double _1;
@@ -210,23 +210,23 @@ __main_listbox2.Items.Add(((string)(__main_table1.GetCell("code" ,(int)((_counte
 __main_form7.Text = "Category Order";
 __main_label100.Text = "C";
 __main_form7.show();
-o="";return o;
+return "";
 } catch (Exception e) {
 ShowError(e, "_main_menu46_click");
 return "";
 }}
 string __main_form7_show() //ignore
-{string o;
+{
 try {
 __main_listbox1.Height = (int)(((double)((__main_panel5.Top/(double)1)-(__main_listbox1.Top/(double)1))*1d));
 __main_listbox1.SelectedIndex = 0;
-o="";return o;
+return "";
 } catch (Exception e) {
 ShowError(e, "_main_form7_show");
 return "";
 }}
 string __main_draw_itm() //ignore
-{string o;
+{
 try {
  if ((var__main_plastclicked == "" ? 0d : double.Parse(var__main_plastclicked  ,Dbasic.b4p.cul)) >-1 && __main_plist.Count >0)
  {
@@ -234,12 +234,12 @@ try {
  __main_pitem.BackColor1 = -16743936;
  __main_pitem.ForeColor = -1;
 };
-o="";return o;} catch (Exception e) {
+return "";} catch (Exception e) {
 ShowError(e, "_main_draw_itm");
 return "";
 }}
 string __main_draw_cat() //ignore
-{string o;
+{
 try {
  if ((var__main_clastclicked == "" ? 0d : double.Parse(var__main_clastclicked  ,Dbasic.b4p.cul)) >-1 && __main_clist.Count >0)
  {
@@ -247,7 +247,7 @@ try {
  __main_citem.BackColor1 = -16743936;
  __main_citem.ForeColor = -1;
 };
-o="";return o;} catch (Exception e) {
+return "";} catch (Exception e) {
 ShowError(e, "_main_draw_cat");
 return "";
 }}}

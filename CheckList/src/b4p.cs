@@ -357,7 +357,6 @@ namespace Dbasic
 		}
 #region mainAppCode 
 		private string __main_app_start() {
-			string result = "";
 			try {
 				if (htControls["__main_clist"] != null) {
 					CEnhancedObject.htShemotAzamim.Remove(htControls["__main_clist"]);
@@ -479,9 +478,8 @@ namespace Dbasic
 				}
 				} catch (Exception e) {
 					this.ShowError(e,"_main_app_start");
-					result = "";
 				}
-				return result;
+				return "";
 			}
 #endregion
 #region mainUserSubs 
