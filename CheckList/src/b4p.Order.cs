@@ -7,32 +7,32 @@ public partial class b4p
 {
 string __main_imagebutton8_buttonup() //ignore
 {
-string _lastitem;
-string _next;
-string _nextitem;
+string _swapname;
+string _swapentry;
+string _selected;
 try {
-_lastitem="0";
-_next="0";
-_nextitem="0";
-_nextitem=__main_listbox1.SelectedIndex.ToString(Dbasic.b4p.cul);
-if ((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)) >0)
+_swapname="0";
+_swapentry="0";
+_selected="0";
+_selected=__main_listbox1.SelectedIndex.ToString(Dbasic.b4p.cul);
+if ((_selected == "" ? 0d : double.Parse(_selected  ,Dbasic.b4p.cul)) >0)
  {
- _lastitem=__main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))-1)].ToString();
- _next=__main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))-1)].ToString();
+ _swapname=__main_listbox1.Items[(int)((_selected == "" ? 0d : double.Parse(_selected  ,Dbasic.b4p.cul))-1)].ToString();
+ _swapentry=__main_listbox2.Items[(int)((_selected == "" ? 0d : double.Parse(_selected  ,Dbasic.b4p.cul))-1)].ToString();
  __main_listbox1.selectionEvent = false;
- __main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))-1)]=__main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))].ToString();
+ __main_listbox1.Items[(int)((_selected == "" ? 0d : double.Parse(_selected  ,Dbasic.b4p.cul))-1)]=__main_listbox1.Items[(int)((_selected == "" ? 0d : double.Parse(_selected  ,Dbasic.b4p.cul)))].ToString();
 __main_listbox1.selectionEvent = true;
  __main_listbox2.selectionEvent = false;
- __main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))-1)]=__main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))].ToString();
+ __main_listbox2.Items[(int)((_selected == "" ? 0d : double.Parse(_selected  ,Dbasic.b4p.cul))-1)]=__main_listbox2.Items[(int)((_selected == "" ? 0d : double.Parse(_selected  ,Dbasic.b4p.cul)))].ToString();
 __main_listbox2.selectionEvent = true;
  __main_listbox1.selectionEvent = false;
- __main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))]=_lastitem;
+ __main_listbox1.Items[(int)((_selected == "" ? 0d : double.Parse(_selected  ,Dbasic.b4p.cul)))]=_swapname;
 __main_listbox1.selectionEvent = true;
  __main_listbox2.selectionEvent = false;
- __main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))]=_next;
+ __main_listbox2.Items[(int)((_selected == "" ? 0d : double.Parse(_selected  ,Dbasic.b4p.cul)))]=_swapentry;
 __main_listbox2.selectionEvent = true;
- __main_listbox1.SelectedIndex = (int)(((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))-1));
- __main_listbox2.SelectedIndex = (int)(((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))-1));
+ __main_listbox1.SelectedIndex = (int)(((_selected == "" ? 0d : double.Parse(_selected  ,Dbasic.b4p.cul))-1));
+ __main_listbox2.SelectedIndex = (int)(((_selected == "" ? 0d : double.Parse(_selected  ,Dbasic.b4p.cul))-1));
 }
 return "";
 } catch (Exception e) {
@@ -41,32 +41,32 @@ return "";
 }}
 string __main_imagebutton9_buttonup() //ignore
 {
-string _lastitem;
-string _next;
-string _nextitem;
+string _swapname;
+string _swapentry;
+string _selected;
 try {
-_lastitem="0";
-_next="0";
-_nextitem="0";
-_nextitem=__main_listbox1.SelectedIndex.ToString(Dbasic.b4p.cul);
-if ((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)) <__main_listbox1.Items.Count-1)
+_swapname="0";
+_swapentry="0";
+_selected="0";
+_selected=__main_listbox1.SelectedIndex.ToString(Dbasic.b4p.cul);
+if ((_selected == "" ? 0d : double.Parse(_selected  ,Dbasic.b4p.cul)) <__main_listbox1.Items.Count-1)
  {
- _lastitem=__main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))+1)].ToString();
- _next=__main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))+1)].ToString();
+ _swapname=__main_listbox1.Items[(int)((_selected == "" ? 0d : double.Parse(_selected  ,Dbasic.b4p.cul))+1)].ToString();
+ _swapentry=__main_listbox2.Items[(int)((_selected == "" ? 0d : double.Parse(_selected  ,Dbasic.b4p.cul))+1)].ToString();
  __main_listbox1.selectionEvent = false;
- __main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))+1)]=__main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))].ToString();
+ __main_listbox1.Items[(int)((_selected == "" ? 0d : double.Parse(_selected  ,Dbasic.b4p.cul))+1)]=__main_listbox1.Items[(int)((_selected == "" ? 0d : double.Parse(_selected  ,Dbasic.b4p.cul)))].ToString();
 __main_listbox1.selectionEvent = true;
  __main_listbox2.selectionEvent = false;
- __main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))+1)]=__main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))].ToString();
+ __main_listbox2.Items[(int)((_selected == "" ? 0d : double.Parse(_selected  ,Dbasic.b4p.cul))+1)]=__main_listbox2.Items[(int)((_selected == "" ? 0d : double.Parse(_selected  ,Dbasic.b4p.cul)))].ToString();
 __main_listbox2.selectionEvent = true;
  __main_listbox1.selectionEvent = false;
- __main_listbox1.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))]=_lastitem;
+ __main_listbox1.Items[(int)((_selected == "" ? 0d : double.Parse(_selected  ,Dbasic.b4p.cul)))]=_swapname;
 __main_listbox1.selectionEvent = true;
  __main_listbox2.selectionEvent = false;
- __main_listbox2.Items[(int)((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul)))]=_next;
+ __main_listbox2.Items[(int)((_selected == "" ? 0d : double.Parse(_selected  ,Dbasic.b4p.cul)))]=_swapentry;
 __main_listbox2.selectionEvent = true;
- __main_listbox1.SelectedIndex = (int)(((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))+1));
- __main_listbox2.SelectedIndex = (int)(((_nextitem == "" ? 0d : double.Parse(_nextitem  ,Dbasic.b4p.cul))+1));
+ __main_listbox1.SelectedIndex = (int)(((_selected == "" ? 0d : double.Parse(_selected  ,Dbasic.b4p.cul))+1));
+ __main_listbox2.SelectedIndex = (int)(((_selected == "" ? 0d : double.Parse(_selected  ,Dbasic.b4p.cul))+1));
 }
 return "";
 } catch (Exception e) {
@@ -189,7 +189,7 @@ return "";
 string __main_menu46_click() //ignore
 {
 string _counter;
-string _last;
+string _selectedflag;
 double _1;
 try {
 __main_listbox1.Items.Clear();
@@ -200,11 +200,11 @@ for(_1=((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul)));_1<=(__
 __main_listbox1.Items.Add((string)(__main_table1.GetCell("name" ,(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul))) ,true)));
  if (CompareEqual (var__main_clastclicked,_counter))
 
- _last="1";
+ _selectedflag="1";
 else
- _last="0";
+ _selectedflag="0";
 
-__main_listbox2.Items.Add(((string)(__main_table1.GetCell("code" ,(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul))) ,true))+"|"+((string)(__main_table1.GetCell("name" ,(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul))) ,true)))+"|"+_last) );
+__main_listbox2.Items.Add(((string)(__main_table1.GetCell("code" ,(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul))) ,true))+"|"+((string)(__main_table1.GetCell("name" ,(int)((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul))) ,true)))+"|"+_selectedflag) );
  _counter=((_counter == "" ? 0d : double.Parse(_counter  ,Dbasic.b4p.cul))+1).ToString(Dbasic.b4p.cul);
 };
 __main_form7.Text = "Category Order";
