@@ -291,10 +291,10 @@ ShowError (e,"_main_imagebutton14_buttonup");return "";
 private string  __main_modi(string var__main_typos,string var__main_what,string var__main_num,string var__main_mycat)
 {
 try {
-var__main_t =var__main_typos;
-var__main_w =var__main_what;
-var__main_n =var__main_num;
-var__main_ctt =var__main_mycat;
+var__main_edit_type =var__main_typos;
+var__main_edit_action =var__main_what;
+var__main_edit_index =var__main_num;
+var__main_edit_category =var__main_mycat;
 if ((var__main_num ==""?0:double.Parse (var__main_num ,cul ))>-1 ){
 if (LCompareEqual (var__main_what ,"MOD") || LCompareEqual (var__main_what ,"DEL")){
 if (LCompareEqual (var__main_what ,"MOD") && LCompareEqual (var__main_typos ,"CAT")){
@@ -312,7 +312,7 @@ __main_form3 .show ();
 }else if(LCompareEqual (var__main_what ,"DEL") && LCompareEqual (var__main_typos ,"CAT")){
 if (__main_clist .Count >0 ){
 if (MessageBox.Show ("Are you sure that you want to delete this Category?","Delete",MessageBoxButtons.YesNo ,MessageBoxIcon.Question ,MessageBoxDefaultButton.Button1 )==DialogResult.Yes ){
-__main_filter_items (var__main_ctt );
+__main_filter_items (var__main_edit_category );
 if (__main_table2 .dataTable .DefaultView .Count >0 ){
 MessageBox.Show ("There are existing Items of that Category. Delete the Items first and then try again...","Error",MessageBoxButtons.OK ,MessageBoxIcon.Hand ,MessageBoxDefaultButton.Button1 );
 }else {
@@ -400,7 +400,7 @@ var__main_ctap1 =(-3 ).ToString (cul );
 var__main_ctap2 =(-4 ).ToString (cul );
 var__main_ptap1 =(-5 ).ToString (cul );
 var__main_ptap2 =(-6 ).ToString (cul );
-if (LCompareEqual (var__main_t ,"CAT") && LCompareEqual (var__main_w ,"ADD")){
+if (LCompareEqual (var__main_edit_type ,"CAT") && LCompareEqual (var__main_edit_action ,"ADD")){
 __main_table1 .AddRow(new object[]{__main_get_code (),__main_textbox1 .Text });
 __main_citem .CreateNew ();
 __main_citem .ForeColor =-16777216 ;
@@ -418,8 +418,8 @@ __main_draw_cat ();
 __main_print_categ ();
 };
 };
-if (LCompareEqual (var__main_t ,"ITM") && LCompareEqual (var__main_w ,"ADD")){
-__main_table2 .AddRow(new object[]{var__main_ctt,__main_textbox1 .Text ,"0"});
+if (LCompareEqual (var__main_edit_type ,"ITM") && LCompareEqual (var__main_edit_action ,"ADD")){
+__main_table2 .AddRow(new object[]{var__main_edit_category,__main_textbox1 .Text ,"0"});
 __main_pitem .CreateNew ();
 __main_pitem .ForeColor =-16777216 ;
 __main_pitem .BackColor1 =-1 ;
@@ -440,13 +440,13 @@ var__main_ptap =var__main_plastclicked ;
 __main_draw_itm ();
 };
 };
-if (LCompareEqual (var__main_t ,"CAT") && LCompareEqual (var__main_w ,"MOD")){
+if (LCompareEqual (var__main_edit_type ,"CAT") && LCompareEqual (var__main_edit_action ,"MOD")){
 __main_table1 .SetCell ("name",(int)((var__main_ctap ==""?0:double.Parse (var__main_ctap ,cul ))),__main_textbox1 .Text );
 __main_citem .Value =(elleNex ._pictureListItem )__main_clist .GetItem ((int)((var__main_ctap ==""?0:double.Parse (var__main_ctap ,cul ))));
 __main_citem .Text =__main_textbox1 .Text ;
 __main_print_categ ();
 };
-if (LCompareEqual (var__main_t ,"ITM") && LCompareEqual (var__main_w ,"MOD")){
+if (LCompareEqual (var__main_edit_type ,"ITM") && LCompareEqual (var__main_edit_action ,"MOD")){
 _fc = __main_get_cat_by_name (__main_combobox1 .Items [__main_combobox1 .SelectedIndex ].ToString ());
 if (__main_radiobtn2 .Checked .ToString (cul ).ToLower (cul )=="true"){
 __main_table2 .SetCell ("status",(int)((var__main_ptap ==""?0:double.Parse (var__main_ptap ,cul ))),"0");
@@ -461,7 +461,7 @@ __main_pitem .Value =(elleNex ._pictureListItem )__main_plist .GetItem ((int)((v
 __main_pitem .Text =__main_textbox1 .Text ;
 }else {
 var__main_plastclicked =((var__main_plastclicked ==""?0:double.Parse (var__main_plastclicked ,cul ))-1).ToString (cul );
-__main_plist .RemoveAt ((int)((var__main_n ==""?0:double.Parse (var__main_n ,cul ))));
+__main_plist .RemoveAt ((int)((var__main_edit_index ==""?0:double.Parse (var__main_edit_index ,cul ))));
 __main_plist .Refresh ();
 };
 };

@@ -187,10 +187,10 @@ namespace Dbasic
 		private System.Hardware __main_hw;
 		private string var__main_plastclicked = "";
 		private string var__main_clastclicked = "";
-		private string var__main_t = "";
-		private string var__main_w = "";
-		private string var__main_n = "";
-		private string var__main_ctt = "";
+		private string var__main_edit_type = "";
+		private string var__main_edit_action = "";
+		private string var__main_edit_index = "";
+		private string var__main_edit_category = "";
 		private string var__main_ctap1 = "";
 		private string var__main_ctap2 = "";
 		private string var__main_ptap1 = "";
@@ -333,10 +333,10 @@ namespace Dbasic
 		private string _globals() {
 		{  var__main_plastclicked = ((-1) * 1).ToString( cul);
 			var__main_clastclicked = ((-1) * 1).ToString( cul);
-			var__main_t = "0";
-			var__main_w = "0";
-			var__main_n = "0";
-			var__main_ctt = "0";
+			var__main_edit_type = "0";
+			var__main_edit_action = "0";
+			var__main_edit_index = "0";
+			var__main_edit_category = "0";
 			var__main_ctap1 = ((-3) * 1).ToString( cul);
 			var__main_ctap2 = ((-4) * 1).ToString( cul);
 			var__main_ptap1 = ((-5) * 1).ToString( cul);
