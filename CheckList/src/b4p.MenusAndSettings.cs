@@ -215,7 +215,7 @@ namespace Dbasic {
 			}
 			return "";
 		}
-		private string __main_fill_combo(string var__main_wc) {
+		private string __main_fill_combo(string var__main_cat_index) {
 			string index = "";
 			string selectedName = "";
 			double lastRow;
@@ -232,8 +232,8 @@ namespace Dbasic {
 					index = (index == "" ? 0 : double.Parse(index, cul)) + 1 + "";
 				}
 				__main_combobox1.Items.Add("- ITEM VAULT -");
-				if ((var__main_wc == "" ? 0 : double.Parse(var__main_wc, cul)) > -1 && __main_label5.Text != "- ITEM VAULT -") {
-					selectedName = (string)__main_table1.GetCell("name", (int)(var__main_wc == "" ? 0 : double.Parse(var__main_wc, cul)), true);
+				if ((var__main_cat_index == "" ? 0 : double.Parse(var__main_cat_index, cul)) > -1 && __main_label5.Text != "- ITEM VAULT -") {
+					selectedName = (string)__main_table1.GetCell("name", (int)(var__main_cat_index == "" ? 0 : double.Parse(var__main_cat_index, cul)), true);
 				} else {
 					selectedName = "- ITEM VAULT -";
 				}
@@ -254,7 +254,7 @@ namespace Dbasic {
 			}
 			return "";
 		}
-		private string __main_get_cat_by_name(string var__main_nm) {
+		private string __main_get_cat_by_name(string var__main_name) {
 			string code = "";
 			string index = "";
 			double lastRow;
@@ -265,13 +265,13 @@ namespace Dbasic {
 				lastRow = __main_table1.dataTable.DefaultView.Count - 1;
 				row = index == "" ? 0 : double.Parse(index, cul);
 				for (; row <= lastRow; row += 1) {
-					if (LCompareEqual(var__main_nm,(string)__main_table1.GetCell("name", (int)(index == "" ? 0 : double.Parse(index, cul)), true))) {
+					if (LCompareEqual(var__main_name,(string)__main_table1.GetCell("name", (int)(index == "" ? 0 : double.Parse(index, cul)), true))) {
 						code = (string)__main_table1.GetCell("code", (int)(index == "" ? 0 : double.Parse(index, cul)), true);
 					}
 
 					index = (index == "" ? 0 : double.Parse(index, cul)) + 1 + "";
 				}
-				if (LCompareEqual(code,(-1).ToString(cul)) && LCompareEqual(var__main_nm,"- ITEM VAULT -")) {
+				if (LCompareEqual(code,(-1).ToString(cul)) && LCompareEqual(var__main_name,"- ITEM VAULT -")) {
 					code = "1000";
 				}
 
@@ -615,7 +615,7 @@ namespace Dbasic {
 			}
 			return "";
 		}
-		private string __main_get_part(string var__main_st, string var__main_nm, string var__main_wh) {
+		private string __main_get_part(string var__main_text, string var__main_part, string var__main_separator) {
 			string part = "";
 			string index = "";
 			string partNo = "";
@@ -628,15 +628,15 @@ namespace Dbasic {
 				partNo = "1";
 				ch = "";
 				index = "0";
-				lastChar = var__main_st.Length - 1;
+				lastChar = var__main_text.Length - 1;
 				pos = index == "" ? 0 : double.Parse(index, cul);
 				for (; pos <= lastChar; pos += 1) {
-					ch = var__main_st[(int)(index == "" ? 0 : double.Parse(index, cul))].ToString(cul);
-					if (CompareEqual(partNo,var__main_nm) && ! CompareEqual(ch,var__main_wh)) {
+					ch = var__main_text[(int)(index == "" ? 0 : double.Parse(index, cul))].ToString(cul);
+					if (CompareEqual(partNo,var__main_part) && ! CompareEqual(ch,var__main_separator)) {
 						part = part + ch;
 					}
 
-					if (CompareEqual(ch,var__main_wh)) {
+					if (CompareEqual(ch,var__main_separator)) {
 						partNo = (partNo == "" ? 0 : double.Parse(partNo, cul)) + 1 + "";
 					}
 
