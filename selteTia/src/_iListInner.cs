@@ -596,10 +596,10 @@ namespace elleNex
             }
             else
             {
-                int fractor = 100;
+                int factor = 100;
                 if (Speed < 200)
                 {
-                    Speed = (yPixelDiff * fractor) / dragTime;
+                    Speed = (yPixelDiff * factor) / dragTime;
                 }
             }
             if (yPixelDiff < YChangeForStop && dragTime > ignoreTicks)
@@ -817,7 +817,7 @@ namespace elleNex
             base.Dispose(disposing);
         }
 
-        public _iListInner(int hght)
+        public _iListInner(int height)
         {
             cPPC = (bool)System.Threading.Thread.GetData(System.Threading.Thread.GetNamedDataSlot("cPPC"));
             fixY = (double)System.Threading.Thread.GetData(System.Threading.Thread.GetNamedDataSlot("fixY"));
@@ -826,11 +826,11 @@ namespace elleNex
 
             InitializeComponent();
             AutoScroll = false;
-            if (hght < 1)
+            if (height < 1)
             {
-                hght = 1;
+                height = 1;
             }
-            this.Height = hght;
+            this.Height = height;
             _height = this.Height;
             this.ItemHeight = _height / 8;
             ScreenBuffer = new Bitmap(Math.Max(1, this.Width), Math.Max(1, getHeight));
