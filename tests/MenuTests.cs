@@ -44,6 +44,19 @@ namespace CheckList.Tests
             File.WriteAllLines(Harness.ConfigFile, DialogSettings);
             Harness.Run(app => app.Menu("menu2"));
             Assert.Equal("code;name\n" + Harness.Categories, File.ReadAllText(Harness.DataFile("categories.csv")));
+            // nor again after a save without its message, with the default settings
+            File.Delete(Harness.ConfigFile);
+            File.WriteAllText(Harness.IndexFile, "2\n");
+            Harness.Run(app =>
+            {
+                app.Add("imagebutton2", "Camping");
+                app.Menu("menu2");
+                Assert.Equal("3;Camping", File.ReadAllLines(Harness.DataFile("categories.csv")).Last());
+                File.WriteAllText(Harness.DataFile("categories.csv"), "code;name\n");
+                app.Menu("menu2");
+                Assert.Empty(app.Dialogs);
+            });
+            Assert.Equal("code;name\n", File.ReadAllText(Harness.DataFile("categories.csv")));
         }
 
         [Fact]

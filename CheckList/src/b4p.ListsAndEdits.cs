@@ -372,8 +372,8 @@ __main_table1 .SaveCSV ("data\\categories.csv",';',true);
 __main_table2 .SaveCSV ("data\\items.csv",';',true);
 if (LCompareEqual (var__main_show_dialog ,"1")){
 MessageBox.Show ("Data saved successfully","Save",MessageBoxButtons.OK ,MessageBoxIcon.Asterisk ,MessageBoxDefaultButton.Button1 );
-var__main_changed ="0";
 };
+var__main_changed ="0";
 };
 return "";
 }catch (Exception e) {
