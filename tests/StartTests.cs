@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -34,6 +35,24 @@ namespace CheckList.Tests
                 Assert.Equal(6, app.Get<ComboBox>("combobox2").SelectedIndex);
                 Assert.Equal("10", app.Get<ComboBox>("combobox3").SelectedItem);
                 Assert.Equal(10f, app.Item("clist", 0).Font.Size);
+            });
+        }
+
+        [Fact]
+        public void SettingsThatCannotBeReadAreClosedForTheLinkThatFollows()
+        {
+            Harness.FreshSample();
+            Harness.Run(app =>
+            {
+                File.WriteAllLines(Harness.ConfigFile, new[] { "0", "0", "0" });
+                File.Delete(Harness.LinkFile);
+                // the start's order: the settings, then the link when it is missing
+                foreach (string sub in new[] { "__main_load_config", "__main_save_path" })
+                    typeof(Dbasic.b4p).GetMethod(sub, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(app.Program, null);
+                Assert.Single(app.Dialogs);
+                Assert.StartsWith("An error occurred on sub _main_load_config.", app.Dialogs[0]);
+                app.Dialogs.Clear();
+                Assert.Equal(Harness.Dir, File.ReadAllText(Harness.LinkFile).Trim('\uFEFF', '\n'));
             });
         }
 

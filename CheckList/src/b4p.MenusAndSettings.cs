@@ -100,7 +100,12 @@ namespace Dbasic {
 
 				return "";
 			}
-			catch(System.Exception eR) {ShowError(eR, "_main_load_config");
+			catch(System.Exception eR) {
+				if (htStreams.Contains("_main_c1")) {
+					((IStream)htStreams["_main_c1"]).Close();
+					htStreams.Remove("_main_c1");
+				}
+				ShowError(eR, "_main_load_config");
 			}
 			return "";
 		}
