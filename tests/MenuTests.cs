@@ -110,6 +110,7 @@ namespace CheckList.Tests
                 app.Press("imagebutton72");
                 Assert.Equal(new[] { "2;Travel", "1;Groceries" }, app.Rows("table1"));
                 Assert.Equal(new[] { "Travel", "Groceries" }, app.ListTexts("clist"));
+                Assert.True(app.Item("clist", 1).Font.Bold);
                 Assert.Equal(-16743936, app.Item("clist", 0).BackColor.ToArgb());
                 Assert.Equal(-1, app.Item("clist", 1).BackColor.ToArgb());
             });

@@ -17,6 +17,7 @@ namespace CheckList.Tests
                 Assert.Equal(new[] { "Groceries", "Travel" }, app.ListTexts("clist"));
                 Assert.Equal(-16743936, app.Item("clist", 0).BackColor.ToArgb());
                 Assert.Equal(-1, app.Item("clist", 1).BackColor.ToArgb());
+                Assert.True(app.Item("clist", 1).Font.Bold);
                 Assert.Equal("Groceries", app.Text("label1"));
                 Assert.Equal(ContentAlignment.MiddleCenter, app.Get<Label>("label1").TextAlign);
                 Assert.True(app.Shown("form1"));

@@ -134,7 +134,7 @@ _counter2="0";
  __main_citem.BackColor1 = -1;
  __main_citem.TextPadding = 10;
  __main_citem.FontSize  = (float)(var__main_text_size == "" ? 0d : double.Parse(var__main_text_size  ,Dbasic.b4p.cul));
- __main_citem.Text = "Bold";
+ __main_citem.FontStyle = "Bold";
  __main_citem.Font = "Arial";
  __main_citem.Text = (string)(__main_table1.GetCell("name" ,(int)((_counter2 == "" ? 0d : double.Parse(_counter2  ,Dbasic.b4p.cul))) ,true));
  __main_clist.Add(__main_citem.Value);

@@ -446,7 +446,7 @@ namespace Dbasic
 					__main_citem.BackColor1 = -1;
 					__main_citem.TextPadding = 10;
 					__main_citem.FontSize = (float)(var__main_text_size == "" ? 0 : double.Parse(var__main_text_size, cul));
-					__main_citem.Text = "Bold";
+					__main_citem.FontStyle = "Bold";
 					__main_citem.Font = "Arial";
 					__main_citem.Text = (string)__main_table1.GetCell("name",(int)i,true);
 					__main_clist.Add(__main_citem.Value);

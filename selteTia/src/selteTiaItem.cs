@@ -63,6 +63,16 @@ namespace elleNex
             }
         }
 
+        public string FontStyle
+        {
+            get { return _item.Font.Style.ToString(); }
+            set
+            {
+                _item.Font = new Font(_item.Font, (System.Drawing.FontStyle)System.Enum.Parse(typeof(System.Drawing.FontStyle), value));
+                refresh();
+            }
+        }
+
         public float FontSize
         {
             get { return _item.Font.Size; }
