@@ -8,7 +8,7 @@ namespace elleNex {
 
         private int speed0Counter = 0;
         public _iListInner List;
-        private long lastDepr = 0;
+        private long lastDepr = Environment.TickCount;
         public int adjustedSpeed = 0;
 
         public void Start() {
@@ -84,7 +84,7 @@ namespace elleNex {
             if (Speed < 5) {
                 timeWindow = 400;
             }
-            if (lastDepr + timeWindow < Environment.TickCount) {
+            if (unchecked((int)(Environment.TickCount - lastDepr)) > timeWindow) {
                 lastDepr = Environment.TickCount;
                 Speed = (int)(((double)Speed) / 1.3);
             }
