@@ -304,6 +304,9 @@ namespace elleNex
 
         public virtual void Dispose()
         {
+            _TextStringBrush.Dispose();
+            itemBrush.Dispose();
+            _font.Dispose();
         }
     }
 }
