@@ -33,6 +33,9 @@ namespace CheckList.Tests
             {
                 selteTia list = app.Get<selteTia>("clist");
                 inner = list.ControlRef;
+                int downs = 0, ups = 0;
+                inner.MouseDown += (s, e) => downs++;
+                inner.MouseUp += (s, e) => ups++;
                 Mouse(inner, "Down", 400);
                 Mouse(inner, "Move", 100);
                 Tick(inner);
@@ -48,6 +51,7 @@ namespace CheckList.Tests
                 Mouse(inner, "Up", 50);
                 Assert.Equal(list.IndexFirstShown, list.LastClickedIndex);
                 Assert.Equal("Category " + (list.IndexFirstShown + 1), app.Text("label1"));
+                Assert.Equal(new[] { 2, 2 }, new[] { downs, ups });
             });
             // the program's end disposes the list, which stops its scroll timer
             Assert.True(inner.IsDisposed);
@@ -68,11 +72,44 @@ namespace CheckList.Tests
                 Assert.Equal(new[] { "Camping", "Travel" }, app.ListTexts("clist"));
                 list.IndexFirstShown = 0;
                 Assert.Equal(0, list.VerticalOffsetPixels);
+                int resized = 0;
+                list.ControlRef.Resize += (s, e) => resized++;
+                list.Height = 300;
+                Assert.Equal(1, resized);
                 list.Enabled = false;
                 list.Visible = false;
                 Assert.False(list.ControlRef.Enabled || list.ControlRef.Visible);
                 list.Clear();
                 Assert.Equal(0, list.Count);
+            });
+        }
+
+        [Fact]
+        public void SpeedZeroAndASlowReleaseStopTheList()
+        {
+            Harness.Fresh(string.Concat(Enumerable.Range(1, 12).Select(i => i + ";Category " + i + "\n")), "");
+            Harness.Run(app =>
+            {
+                // a speed of zero drops a drag that the timer has not moved yet
+                selteTia list = app.Get<selteTia>("clist");
+                list.Speed = 50;
+                Mouse(list.ControlRef, "Down", 400);
+                Mouse(list.ControlRef, "Move", 100);
+                list.Speed = 0;
+                Tick(list.ControlRef);
+                Assert.Equal(0, list.VerticalOffsetPixels);
+
+                // the first list, made before the scale is known, stops a slow release as the others do
+                _iListInner.scaleY = 0;
+                selteTia first = new selteTia(app.Get<Form>("form1"), 0, 100, 480, 400);
+                for (int i = 0; i < 12; i++) first.AddFromString("Item " + i, -1, -16777216);
+                Mouse(first.ControlRef, "Down", 400);
+                Mouse(first.ControlRef, "Move", 370);
+                Mouse(first.ControlRef, "Up", 370);
+                first.Speed = 30;
+                Tick(first.ControlRef);
+                Assert.Equal(0, first.VerticalOffsetPixels);
+                first.Dispose();
             });
         }
 

@@ -22,7 +22,7 @@ namespace elleNex
 
         private bool _allowClicks = true;
         public int yMovementTooSmall = -1;
-        public readonly int yThreshold = (int)(15 * scaleY);
+        public readonly int yThreshold;
 
         private int startClickX = 0;
         private bool timerok = true;
@@ -134,7 +134,6 @@ namespace elleNex
             }
             set
             {
-                _speed = value;
                 speedChanged = true;
                 if (value == 0 && !Stop)
                 {
@@ -148,6 +147,7 @@ namespace elleNex
                 {
                     isMoving = false;
                 }
+                _speed = value;
             }
         }
         private int _itemHeight = 40;
@@ -373,6 +373,7 @@ namespace elleNex
 
         protected override void OnResize(EventArgs e)
         {
+            base.OnResize(e);
             if (this.Size == prevSize)
             {
                 return;
@@ -505,6 +506,7 @@ namespace elleNex
             this.StartClickY = e.Y;
             startYDragging = e.Y;
             isDown = true;
+            base.OnMouseDown(e);
         }
 
         protected override void OnMouseMove(MouseEventArgs e)
@@ -607,6 +609,7 @@ namespace elleNex
                 Speed = 0;
             }
             allowClicks = true;
+            base.OnMouseUp(e);
         }
 
         protected override void OnClick(EventArgs e)
@@ -823,6 +826,7 @@ namespace elleNex
             fixY = (double)System.Threading.Thread.GetData(System.Threading.Thread.GetNamedDataSlot("fixY"));
             fixX = (double)System.Threading.Thread.GetData(System.Threading.Thread.GetNamedDataSlot("fixX"));
             scaleY = (double)System.Threading.Thread.GetData(System.Threading.Thread.GetNamedDataSlot("scaleY"));
+            yThreshold = (int)(15 * scaleY);
 
             InitializeComponent();
             AutoScroll = false;
