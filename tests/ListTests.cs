@@ -152,6 +152,14 @@ namespace CheckList.Tests
                 Assert.Equal(Color.Red.ToArgb(), Pixel(gradient, 5, 5).ToArgb());
                 Assert.True(Pixel(gradient, 400, 4).GetBrightness() < 0.1);
                 Assert.True(Pixel(gradient, 400, 95).GetBrightness() > 0.9);
+                _pictureListItem switched = new _pictureListItem("Switched", null, _listItem._itemFillTypes.gradient,
+                    Color.Black, Color.White, list.ControlRef);
+                switched.FillType = _listItem._itemFillTypes.normal;
+                Assert.Equal(Color.Black.ToArgb(), Pixel(switched, 400, 95).ToArgb());
+                // the gradients of a former item size are let go
+                Bitmap wide = list.ControlRef.gradientCache.GetBitmap(new Size(480, 100), Color.Black, Color.White);
+                list.ControlRef.gradientCache.GetBitmap(new Size(240, 100), Color.Black, Color.White);
+                Assert.Throws<ArgumentException>(() => wide.Width);
                 list.Dispose();
             });
         }

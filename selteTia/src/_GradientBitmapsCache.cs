@@ -7,9 +7,15 @@ namespace bCache {
     public class _GradientBitmapsCache : IDisposable {
 
         private Dictionary<string, Bitmap> bitmaps = new Dictionary<string, Bitmap>();
+        private Size cachedSize;
 
+        // keeps the bitmaps of one size, the size of the list's items
         public Bitmap GetBitmap(Size size, Color start, Color end) {
             size = new Size(Math.Max(1, size.Width), Math.Max(1, size.Height));
+            if (size != cachedSize) {
+                Dispose();
+                cachedSize = size;
+            }
             string key = size + " " + start.ToArgb() + " " + end.ToArgb();
             Bitmap bitmap;
             if (!bitmaps.TryGetValue(key, out bitmap)) {
